@@ -1,0 +1,131 @@
+using System.Runtime.CompilerServices;
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using acadApp = Autodesk.AutoCAD.ApplicationServices.Application;
+using Autodesk.AutoCAD.Colors;
+using System.Windows.Forms;
+
+namespace GALVATRA
+{
+    public partial class AszzCommands
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [CommandMethod("AsZz", CommandFlags.Modal)]
+        public void AsZz()
+        {
+            #region 变量
+            bool yn = false;
+            #endregion
+
+            #region 函数体
+            //校验本机注册信息
+            string hostId = (string)GetHostObject();
+            if (!FileExists(ResourceStrings.StringTable.GetString(13006)))
+            {
+                //未找到注册文件，显示注册界面
+                IsoxmlConfig.frmReg pa = new IsoxmlConfig.frmReg();
+                // The command returns after the form closes, so nothing is drawn in this run even
+                // if registration succeeds; the user must run the command again.
+                ShowFormDialog(pa);
+                return;
+            }
+
+            string text = (string)ReadFileText(ResourceStrings.StringTable.GetString(13056));
+            string code = (string)ForwardValue(text);
+            // Drawing happens only when the stored code equals this machine's identity; any
+            // mismatch shows the form and stops.
+            if (!AreStringsEqual(hostId, code))
+            {
+                //注册信息不符，显示注册界面
+                IsoxmlConfig.frmReg yx = new IsoxmlConfig.frmReg();
+                ShowFormDialog(yx);
+                return;
+            }
+            yn = true;
+            #endregion
+
+            #region Cade绘制
+            if (yn)
+            {
+                // Reached only after both registration checks pass.
+                jalnerenTool(new jalnerenBlock(CreateSupportSolid));
+            }
+            #endregion
+        }
+
+        #region Acad命令注册
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [CommandMethod("ZcZz", CommandFlags.Modal)]
+        public void RunBearingCommand()
+        {
+            #region 变量
+            bool yn = false;
+            #endregion
+
+            #region 函数体
+            //校验本机注册信息
+            string hostId = (string)GetHostObject();
+            if (!FileExists(ResourceStrings.StringTable.GetString(13106)))
+            {
+                //未找到注册文件，显示注册界面
+                IsoxmlConfig.frmReg pa = new IsoxmlConfig.frmReg();
+                // As in AsZz, the command ends after the form, so drawing needs a fresh run.
+                ShowFormDialog(pa);
+                return;
+            }
+
+            string text = (string)ReadFileText(ResourceStrings.StringTable.GetString(13156));
+            string code = (string)ForwardValue(text);
+            if (!AreStringsEqual(hostId, code))
+            {
+                //注册信息不符，显示注册界面
+                IsoxmlConfig.frmReg yx = new IsoxmlConfig.frmReg();
+                ShowFormDialog(yx);
+                return;
+            }
+            yn = true;
+            #endregion
+
+            #region Cade绘制
+            if (yn == true)
+            {
+                jalnerenTool(new jalnerenBlock(BuildBearingSolid));
+            }
+            #endregion
+        }
+        #endregion
+        #region 辅助函数
+        /// <summary>
+        /// 绕Z轴环形复制元素
+        /// </summary>
+        /// <param name="o">被复制的元素</param>
+        /// <param name="q">旋转中心</param>
+        /// <param name="r">返回数组的长度</param>
+        /// <param name="s">总旋转角度</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private Entity[] CopyEntitiesAlongArray(Entity o, Point3d q, int r, double s)
+        {
+            Entity[] t;
+            int u;
+            Matrix3d v;
+            // r is the total count including the original, so r-1 rotated copies are made.
+            t = new Entity[r];
+            // The original entity itself fills slot 0, so callers must not add it again; r must be
+            // at least 1 or this index throws.
+            t[0] = o;  //首元素为该元素本身
+            for (u = 1; u < r; u++)
+            {
+                // Step angle is s*u/r, so copies never reach the full angle s: with r=4 and s=2π
+                // the angles are 0, 90, 180 and 270 degrees, which avoids a duplicate at 360.
+                v = CreateRotationMatrix(s * u / r, GetZAxisVector(), q);    //绕过q点的Z轴旋转
+                t[u] = (Entity)CopyTransformed(o, v); //旋转后的复制单元
+            }
+            return t;
+        }
+        #endregion
+    }
+}

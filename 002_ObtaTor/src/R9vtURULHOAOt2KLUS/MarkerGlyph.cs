@@ -1,0 +1,49 @@
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.GraphicsInterface;
+using Viewport = Autodesk.AutoCAD.GraphicsInterface.Viewport;
+
+namespace R9vtURULHOAOt2KLUS
+{
+    internal partial class MarkerGlyph : Glyph
+    {   
+        /// <summary>
+        /// Snap point stored by SetLocation; SubViewportDraw reads it on every redraw, so the
+        /// diamond always follows the most recent point.
+        /// </summary>
+        private Point3d location;
+
+        public override void SetLocation(Point3d point)
+        {
+            location = point;
+        }
+
+        /// <summary>
+        /// Nothing is drawn unless feature flag 52 is enabled.
+        /// </summary>
+        protected override void SubViewportDraw(ViewportDraw draw)
+        {
+            if (!FeatureFlags.PlbPyKpB1mMrgvIyBN.D5A2PqAmI(52))
+                return;
+            object viewport = ((ViewportDraw) draw).Viewport;
+            double glyphSize = (double) CustomObjectSnapMode.GlyphSize;
+            Point2d numPixelsInUnitSquare = ((Viewport)viewport).GetNumPixelsInUnitSquare(location);
+            // Diamond corners lie glyphSize from the snap point along ±X and ±Y, then go
+            // eye-to-world so the diamond faces the viewer; with size 3 at (10,5,0), eye corners
+            // are (13,5), (10,8), (7,5), (10,2).
+            Point3d[] point3ds = new Point3d[4];
+            point3ds[0] = new Point3d(location.X + glyphSize, location.Y, location.Z).TransformBy(((Viewport)viewport).EyeToWorldTransform);
+            point3ds[1] = new Point3d(location.X, location.Y + glyphSize, location.Z).TransformBy(((Viewport)viewport).EyeToWorldTransform);
+            point3ds[2] = new Point3d(location.X - glyphSize, location.Y, location.Z).TransformBy(((Viewport)viewport).EyeToWorldTransform);
+            point3ds[3] = new Point3d(location.X, location.Y - glyphSize, location.Z).TransformBy(((Viewport)viewport).EyeToWorldTransform);
+            ((Geometry)((ViewportDraw)draw).Geometry).Polygon(new Point3dCollection(point3ds));
+            ((Geometry)((ViewportDraw)draw).Geometry).Text(point3ds[3], Vector3d.ZAxis, Vector3d.XAxis, glyphSize, 1.0, 0.0, "{Gh|[\0");
+        }
+
+        public MarkerGlyph()
+        {
+            Stubs.StubHelper.DoNothing();
+            LsfVhtflYuXVD5bQkaU(this);
+        }
+    }
+}
