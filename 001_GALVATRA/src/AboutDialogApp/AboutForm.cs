@@ -22,9 +22,6 @@ namespace AboutDialogApp {
         System.Windows.Forms.LinkLabel linkLabel1;
         System.Windows.Forms.HelpProvider helpProvider;
         public AboutForm() {
-            // This call runs before the designer setup, so anything it does to the form comes
-            // before any control exists.
-            CahSmIETiXtDZy8kD0(this);
             // InitializeComponent can return without creating any control. The assignments below
             // need the labels and the text box to exist, so they must stay after this call.
             InitializeComponent();

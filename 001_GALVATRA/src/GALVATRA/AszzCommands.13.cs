@@ -441,7 +441,7 @@ namespace GALVATRA
 
         internal static ObjectId InvokeBlockCreator(object creator)
         {
-            return ((AszzCommands.jalnerenBlock)creator).Invoke();
+            return ((AszzCommands.cadeBlock)creator).Invoke();
         }
 
         internal static PromptStatus GetPromptStatus(object result)

@@ -20,7 +20,7 @@ namespace GALVATRA
             try
             {
                 BearingForm form = new BearingForm();
-                ShowFormDialog(form);
+                ShowModalForm(form);
                 // The settings file must exist before the document is locked or a transaction is
                 // opened, so this return leaves nothing to release.
                 string configPath = ResourceStrings.StringTable.gWVHGZ7Bko(13206);

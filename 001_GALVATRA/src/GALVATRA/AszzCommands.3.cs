@@ -18,7 +18,7 @@ namespace GALVATRA
             if (!FileExists(StringTable.Get(13814)))
             {
                 IsoxmlConfig.frmReg wndLoad = new IsoxmlConfig.frmReg();
-                ShowFormDialog(wndLoad);
+                ShowModalForm(wndLoad);
                 return;
             }
             string regText = (string)ReadFileText(StringTable.Get(13864));
@@ -28,7 +28,7 @@ namespace GALVATRA
             if (!AreStringsEqual(machineCode, regKey))
             {
                 IsoxmlConfig.frmReg wndReg = new IsoxmlConfig.frmReg();
-                ShowFormDialog(wndReg);
+                ShowModalForm(wndReg);
                 return;
             }
             // Runs only after both checks pass; any failed check opens the registration window and
@@ -42,7 +42,7 @@ namespace GALVATRA
             if (!FileExists(StringTable.Get(13914)))
             {
                 IsoxmlConfig.frmReg wndLoad = new IsoxmlConfig.frmReg();
-                ShowFormDialog(wndLoad);
+                ShowModalForm(wndLoad);
                 return;
             }
             string regText = (string)ReadFileText(StringTable.Get(13964));
@@ -50,7 +50,7 @@ namespace GALVATRA
             if (!AreStringsEqual(machineCode, regKey))
             {
                 IsoxmlConfig.frmReg wndReg = new IsoxmlConfig.frmReg();
-                ShowFormDialog(wndReg);
+                ShowModalForm(wndReg);
                 return;
             }
             // Same registration gate as the support placement command; only the tool delegate
@@ -64,7 +64,7 @@ namespace GALVATRA
             if (!FileExists(StringTable.Get(14014)))
             {
                 IsoxmlConfig.frmReg wndLoad = new IsoxmlConfig.frmReg();
-                ShowFormDialog(wndLoad);
+                ShowModalForm(wndLoad);
                 return;
             }
             string regText = (string)ReadFileText(StringTable.Get(14064));
@@ -72,7 +72,7 @@ namespace GALVATRA
             if (!AreStringsEqual(machineCode, regKey))
             {
                 IsoxmlConfig.frmReg wndReg = new IsoxmlConfig.frmReg();
-                ShowFormDialog(wndReg);
+                ShowModalForm(wndReg);
                 return;
             }
             cadeTool(new AszzCommands.cadeBlock(CreateSupport));
@@ -99,7 +99,7 @@ namespace GALVATRA
             if (!FileExists(StringTable.Get(14114)))
             {
                 IsoxmlConfig.frmReg wndLoad = new IsoxmlConfig.frmReg();
-                ShowFormDialog(wndLoad);
+                ShowModalForm(wndLoad);
                 return;
             }
             string regText = (string)ReadFileText(StringTable.Get(14164));
@@ -107,7 +107,7 @@ namespace GALVATRA
             if (!AreStringsEqual(machineCode, regKey))
             {
                 IsoxmlConfig.frmReg wndReg = new IsoxmlConfig.frmReg();
-                ShowFormDialog(wndReg);
+                ShowModalForm(wndReg);
                 return;
             }
             // The point command runs the helix spring builder through the same registration gate.

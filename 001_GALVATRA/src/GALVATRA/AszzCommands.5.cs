@@ -17,7 +17,7 @@ namespace GALVATRA
             try
             {
                 BearingSupportForm supportForm = new BearingSupportForm();
-                ShowFormDialog(supportForm);
+                ShowModalForm(supportForm);
                 string xml = ResourceStrings.StringTable.GetString(14786);
                 XElement xReader;
                 if (FileExists(xml))

@@ -29,7 +29,7 @@ namespace GALVATRA
                 IsoxmlConfig.frmReg pa = new IsoxmlConfig.frmReg();
                 // The command returns after the form closes, so nothing is drawn in this run even
                 // if registration succeeds; the user must run the command again.
-                ShowFormDialog(pa);
+                ShowModalForm(pa);
                 return;
             }
 
@@ -41,7 +41,7 @@ namespace GALVATRA
             {
                 //注册信息不符，显示注册界面
                 IsoxmlConfig.frmReg yx = new IsoxmlConfig.frmReg();
-                ShowFormDialog(yx);
+                ShowModalForm(yx);
                 return;
             }
             yn = true;
@@ -51,7 +51,7 @@ namespace GALVATRA
             if (yn)
             {
                 // Reached only after both registration checks pass.
-                jalnerenTool(new jalnerenBlock(CreateSupportSolid));
+                cadeTool(new cadeBlock(CreateSupportSolid));
             }
             #endregion
         }
@@ -73,7 +73,7 @@ namespace GALVATRA
                 //未找到注册文件，显示注册界面
                 IsoxmlConfig.frmReg pa = new IsoxmlConfig.frmReg();
                 // As in AsZz, the command ends after the form, so drawing needs a fresh run.
-                ShowFormDialog(pa);
+                ShowModalForm(pa);
                 return;
             }
 
@@ -83,7 +83,7 @@ namespace GALVATRA
             {
                 //注册信息不符，显示注册界面
                 IsoxmlConfig.frmReg yx = new IsoxmlConfig.frmReg();
-                ShowFormDialog(yx);
+                ShowModalForm(yx);
                 return;
             }
             yn = true;
@@ -92,7 +92,7 @@ namespace GALVATRA
             #region Cade绘制
             if (yn == true)
             {
-                jalnerenTool(new jalnerenBlock(BuildBearingSolid));
+                cadeTool(new cadeBlock(BuildBearingSolid));
             }
             #endregion
         }

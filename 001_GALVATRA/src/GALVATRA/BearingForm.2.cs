@@ -38,7 +38,7 @@ namespace GALVATRA
                         PlateWidthInput.Value = ReadDecimal(root, 19820, 19828, 19836);
                         // This value sits on the root element itself, not under a group and item
                         // like the values read through ReadDecimal.
-                        PrimaryValueInput.Value = Convert.ToDecimal(root.Attribute(ResourceStrings.StringTable.GetString(19844)).Value);
+                        OffsetCountInput.Value = Convert.ToDecimal(root.Attribute(ResourceStrings.StringTable.GetString(19844)).Value);
                         BoltSpacingInput.Value = ReadDecimal(root, 19852, 19860, 19868);
                         BearingThicknessInput.Value = ReadDecimal(root, 19876, 19884, 19892);
                         BearingWidthInput.Value = ReadDecimal(root, 19900, 19908, 19916);

@@ -22,7 +22,7 @@ namespace GALVATRA
             config.Element("Params").Element("Anchor").Add(new XAttribute("MaxGaoDu", this.AnchorDiameterInput.Value));
             config.Element("Params").Element("Base").Add(new XAttribute("HJTZZKW", this.PlateWidthInput.Value));
             // This value and Version go on the root Data element, not under Params.
-            config.Add(new XAttribute("MaxDiBan", this.icJ5QilllK.Value));
+            config.Add(new XAttribute("MaxDiBan", this.OffsetCountInput.Value));
             config.Add(new XAttribute("Version", "1"));
             config.Element("Params").Element("Base").Add(new XAttribute("DiZi", this.BoltSpacingInput.Value));
             config.Element("Params").Element("Bearing").Add(new XAttribute("ZcZZ", this.BearingThicknessInput.Value));

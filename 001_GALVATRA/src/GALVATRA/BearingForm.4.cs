@@ -7,7 +7,6 @@ namespace GALVATRA
 {
     public partial class BearingForm : Form
     {
-        private Label loadUnitLabel;
         private NumericUpDown OffsetCountInput;
 
         /// <summary>
@@ -612,7 +611,7 @@ namespace GALVATRA
             this.cancelButton.TabIndex = 3;
             this.cancelButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21670);
             this.cancelButton.UseVisualStyleBackColor = true;
-            this.cancelButton.Click += new System.EventHandler(this.OnCancelClick);
+            this.cancelButton.Click += new System.EventHandler(this.OnOkClick);
             //
             // baseGroup
             //

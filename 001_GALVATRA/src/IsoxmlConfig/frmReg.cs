@@ -45,6 +45,14 @@ namespace IsoxmlConfig
             return (string)KeyProvider.DynamicInvoker.we3rAtVf4x(text);
         }
 
+        /// <summary>
+        /// The activation code for a machine code, as the licence provider gives it.
+        /// </summary>
+        private static string GetSn(string code)
+        {
+            return (string)KeyProvider.DynamicInvoker.we3rAtVf4x(code);
+        }
+
         private static string GetKeyData()
         {
             return (string)KeyProvider.DynamicInvoker.rqRrYE0PS6();

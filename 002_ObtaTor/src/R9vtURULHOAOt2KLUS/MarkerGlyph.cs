@@ -42,8 +42,6 @@ namespace R9vtURULHOAOt2KLUS
 
         public MarkerGlyph()
         {
-            Stubs.StubHelper.DoNothing();
-            LsfVhtflYuXVD5bQkaU(this);
         }
     }
 }
