@@ -232,8 +232,8 @@ namespace coordinatesUtil
         public static double determinant(double v1, double v2, double v3, double v4)
         {
             // Takes its arguments in the order (a, b, c, d) of the matrix [[a, b], [c, d]] read
-            // column by column, so the result is v1*v3 - v2*v4; for (2, 1, 3, 4) it is 2.
-            return (v1 * v3 - v2 * v4);
+            // row by row, so the result is v1*v4 - v2*v3; for (2, 1, 3, 4) it is 5.
+            return (v1 * v4 - v2 * v3);
         }
 
         /// <summary>
