@@ -22,7 +22,19 @@ namespace Tests
             Directory.CreateDirectory(Folder);
             Directory.SetCurrentDirectory(Folder);
             Console.SetIn(new StringReader(""));
+            Console.SetOut(Output);
         }
+
+        /// <summary>
+        /// What the editor and the alerts wrote.
+        /// </summary>
+        public StringWriter Output { get; } = new StringWriter();
+
+        private object remembered;
+
+        public void Remember(object value) => remembered = value;
+
+        public T Recalled<T>() => (T)remembered;
 
         public Document Document { get; }
         public string Folder { get; }
@@ -42,6 +54,26 @@ namespace Tests
                 transaction.AddNewlyCreatedDBObject(box, true);
                 transaction.Commit();
                 return id;
+            }
+        }
+
+        /// <summary>
+        /// A reference at the origin to a block holding one 10 x 10 x 10 box, in model space.
+        /// </summary>
+        public BlockReference Reference()
+        {
+            using (Transaction transaction = Database.TransactionManager.StartTransaction())
+            {
+                BlockTable blocks = (BlockTable)transaction.GetObject(Database.BlockTableId, OpenMode.ForWrite);
+                BlockTableRecord block = new BlockTableRecord { Name = "B" + Guid.NewGuid().ToString("N") };
+                ObjectId blockId = blocks.Add(block);
+                Solid3d box = new Solid3d();
+                box.CreateBox(10, 10, 10);
+                block.AppendEntity(box);
+                BlockReference reference = new BlockReference(Point3d.Origin, blockId);
+                ((BlockTableRecord)transaction.GetObject(Database.CurrentSpaceId, OpenMode.ForWrite)).AppendEntity(reference);
+                transaction.Commit();
+                return reference;
             }
         }
 

@@ -454,7 +454,7 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptSelectionResult GetSelection()
         {
             List<ObjectId> picked = null;
-            PromptResult result = Ask("Select objects: ", true, text =>
+            PromptResult result = Ask("\nSelect objects: ", true, text =>
             {
                 picked = new List<ObjectId>();
                 foreach (string handle in text.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries))

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    /// <summary>
+    /// Answers the modal dialogs a call opens, as a user would: each form that shows runs the next
+    /// step (setting values, clicking buttons). Mono raises Application.Idle inside a modal loop.
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        private readonly Queue<Action<Form>> steps;
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+
+        public Dialogs(params Action<Form>[] steps)
+        {
+            this.steps = new Queue<Action<Form>>(steps);
+            Application.Idle += OnIdle;
+        }
+
+        public List<string> Shown { get; } = new List<string>();
+
+        private void OnIdle(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form.Visible && seen.Add(form))
+                {
+                    Shown.Add(form.GetType().Name);
+                    try
+                    {
+                        if (steps.Count > 0)
+                        {
+                            steps.Dequeue()(form);
+                        }
+                        else
+                        {
+                            form.Close();
+                        }
+                    }
+                    catch (Exception error)
+                    {
+                        failure = failure ?? new InvalidOperationException("step on " + form.GetType().Name + " (" + form.Text + ") failed", error);
+                        form.Close();
+                    }
+                    return;
+                }
+            }
+        }
+
+        private Exception failure;
+
+        /// <summary>
+        /// Stops answering; a step that failed fails the test here.
+        /// </summary>
+        public void Dispose()
+        {
+            Application.Idle -= OnIdle;
+            if (failure != null)
+            {
+                throw failure;
+            }
+        }
+
+        public static void Click(Form form, string button) => ((Button)form.Controls.Find(button, true).Single()).PerformClick();
+
+        /// <summary>
+        /// A field of the object, declared by its class or by a base class.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Types a path into a file dialog and presses its Open or Save button.
+        /// </summary>
+        public static void ChooseFile(FileDialog dialog, string path)
+        {
+            Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Field<Button>(dialog, "openSaveButton").PerformClick();
+        }
+    }
+}
