@@ -65,6 +65,20 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Clicks the button held in the form's field of that name (for controls whose Name is a
+        /// hidden string).
+        /// </summary>
+        public static void Press(Form form, string field)
+        {
+            Button button = Field<Button>(form, field);
+            if (button.Parent is TabPage page)
+            {
+                ((TabControl)page.Parent).SelectedTab = page;
+            }
+            button.PerformClick();
+        }
+
         public static void Click(Form form, string button) => ((Button)form.Controls.Find(button, true).Single()).PerformClick();
 
         /// <summary>

@@ -151,6 +151,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public virtual Point3d EndPoint => Hull[Hull.Count - 1];
 
         internal virtual bool IsClosedLoop => false;
+
+        /// <summary>
+        /// The normal of the curve's plane, where the curve has one.
+        /// </summary>
+        internal virtual Vector3d? PlaneNormal => null;
     }
 
     public class Line : Curve
@@ -170,6 +175,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Vector3d u = Math.Abs(n.Z) >= 0.9 ? Vector3d.XAxis : n.CrossProduct(Vector3d.ZAxis).GetNormal();
             Vector3d v = n.CrossProduct(u);
             Hull = Ring(radius, radius, 0).Select(p => center + u * p.X + v * p.Y).ToList();
+            Normal = n;
+        }
+
+        public Vector3d Normal { get; private set; }
+
+        internal override Vector3d? PlaneNormal => Normal;
+
+        public override void TransformBy(Matrix3d transform)
+        {
+            base.TransformBy(transform);
+            Normal = Normal.TransformBy(transform).GetNormal();
         }
 
         internal override bool IsClosedLoop => true;
@@ -195,6 +211,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 Hull.Add(new Point3d(center.X + radius * Math.Cos(a), center.Y + radius * Math.Sin(a), center.Z));
             }
         }
+
+        public Vector3d Normal { get; private set; } = Vector3d.ZAxis;
+
+        internal override Vector3d? PlaneNormal => Normal;
+
+        public override void TransformBy(Matrix3d transform)
+        {
+            base.TransformBy(transform);
+            Normal = Normal.TransformBy(transform).GetNormal();
+        }
     }
 
     public class Polyline : Curve
@@ -207,6 +233,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         internal override bool IsClosedLoop => Closed;
+
+        public Vector3d Normal { get; private set; } = Vector3d.ZAxis;
+
+        internal override Vector3d? PlaneNormal => Normal;
+
+        public override void TransformBy(Matrix3d transform)
+        {
+            base.TransformBy(transform);
+            Normal = Normal.TransformBy(transform).GetNormal();
+        }
 
         internal override IEnumerable<Point3d[]> Segments() =>
             Closed ? base.Segments().Concat(new[] { new[] { Hull[Hull.Count - 1], Hull[0] } }) : base.Segments();
@@ -292,15 +328,33 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class Region : Entity
     {
-        private Region(IEnumerable<Point3d> loop)
+        /// <summary>
+        /// The loop's plane normal, turned to the side of the curves' own normal where they have
+        /// one.
+        /// </summary>
+        private Region(IEnumerable<Point3d> loop, IEnumerable<Curve> curves)
         {
             Hull.AddRange(loop);
+            Vector3d? given = curves.Select(c => c.PlaneNormal).FirstOrDefault(n => n != null);
+            Normal = LoopNormal;
+            if (given != null && Normal.DotProduct(given.Value) < 0)
+            {
+                Normal = -Normal;
+            }
+        }
+
+        internal Vector3d Normal { get; private set; }
+
+        public override void TransformBy(Matrix3d transform)
+        {
+            base.TransformBy(transform);
+            Normal = Normal.TransformBy(transform).GetNormal();
         }
 
         /// <summary>
-        /// The normal of the loop's plane (Newell's method), for Extrude.
+        /// The normal of the loop's plane by Newell's method.
         /// </summary>
-        internal Vector3d Normal
+        private Vector3d LoopNormal
         {
             get
             {
@@ -325,15 +379,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             DBObjectCollection regions = new DBObjectCollection();
             List<List<Point3d>> open = new List<List<Point3d>>();
+            List<Curve> openCurves = new List<Curve>();
             foreach (Curve curve in curves)
             {
                 if (curve.IsClosedLoop)
                 {
-                    regions.Add(new Region(curve.Hull));
+                    regions.Add(new Region(curve.Hull, new[] { curve }));
                 }
                 else
                 {
                     open.Add(new List<Point3d>(curve.Hull));
+                    openCurves.Add(curve);
                 }
             }
             while (open.Count > 0)
@@ -361,7 +417,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 }
                 if (loop.Count > 2 && Near(loop[0], loop[loop.Count - 1]))
                 {
-                    regions.Add(new Region(loop.Take(loop.Count - 1)));
+                    regions.Add(new Region(loop.Take(loop.Count - 1), openCurves));
                 }
             }
             return regions;
