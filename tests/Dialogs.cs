@@ -23,12 +23,25 @@ namespace Tests
 
         public List<string> Shown { get; } = new List<string>();
 
+        private readonly System.Diagnostics.Stopwatch sinceStep = System.Diagnostics.Stopwatch.StartNew();
+
         private void OnIdle(object sender, EventArgs e)
         {
+            // A dialog that no step closes would hang the run: after 30 s it is closed and fails.
+            if (sinceStep.Elapsed.TotalSeconds > 30)
+            {
+                Form stuck = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible);
+                failure = failure ?? new TimeoutException("no step closed " + stuck?.GetType().Name);
+                stuck?.Close();
+                sinceStep.Restart();
+                return;
+            }
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (form.Visible && seen.Add(form))
                 {
+                    form.VisibleChanged += Hidden;
+                    sinceStep.Restart();
                     Shown.Add(form.GetType().Name);
                     try
                     {
@@ -56,6 +69,19 @@ namespace Tests
         /// <summary>
         /// Stops answering; a step that failed fails the test here.
         /// </summary>
+        /// <summary>
+        /// A file dialog shows the same form each time: once hidden it counts as new again.
+        /// </summary>
+        private void Hidden(object sender, EventArgs e)
+        {
+            Form form = (Form)sender;
+            if (!form.Visible)
+            {
+                form.VisibleChanged -= Hidden;
+                seen.Remove(form);
+            }
+        }
+
         public void Dispose()
         {
             Application.Idle -= OnIdle;
