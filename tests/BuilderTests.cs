@@ -299,7 +299,7 @@ namespace Tests
                 Assert.Throws<Autodesk.AutoCAD.Runtime.Exception>(() => Tool("CreateSupportModel2"));
             }
             Assert.Empty(unmatched.ModelSpace());
-            Assert.Equal(1, ((BlockTable)unmatched.Database.BlockTableId.GetObject(OpenMode.ForRead)).Cast<ObjectId>().Count());
+            Assert.Single(((BlockTable)unmatched.Database.BlockTableId.GetObject(OpenMode.ForRead)).Cast<ObjectId>());
         }
 
         private static XElement LoftSettings()
