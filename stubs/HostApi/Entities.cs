@@ -155,7 +155,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>
         /// The normal of the curve's plane, where the curve has one.
         /// </summary>
-        internal virtual Vector3d? PlaneNormal => null;
+        internal Vector3d? PlaneNormal { get; set; }
+
+        public override void TransformBy(Matrix3d transform)
+        {
+            base.TransformBy(transform);
+            if (PlaneNormal != null)
+            {
+                PlaneNormal = PlaneNormal.Value.TransformBy(transform).GetNormal();
+            }
+        }
     }
 
     public class Line : Curve
@@ -175,17 +184,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Vector3d u = Math.Abs(n.Z) >= 0.9 ? Vector3d.XAxis : n.CrossProduct(Vector3d.ZAxis).GetNormal();
             Vector3d v = n.CrossProduct(u);
             Hull = Ring(radius, radius, 0).Select(p => center + u * p.X + v * p.Y).ToList();
-            Normal = n;
-        }
-
-        public Vector3d Normal { get; private set; }
-
-        internal override Vector3d? PlaneNormal => Normal;
-
-        public override void TransformBy(Matrix3d transform)
-        {
-            base.TransformBy(transform);
-            Normal = Normal.TransformBy(transform).GetNormal();
+            PlaneNormal = n;
         }
 
         internal override bool IsClosedLoop => true;
@@ -200,6 +199,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public Arc(Point3d center, double radius, double startAngle, double endAngle)
         {
+            PlaneNormal = Vector3d.ZAxis;
             double start = startAngle % (2 * Math.PI);
             if (start < 0) start += 2 * Math.PI;
             double sweep = (endAngle - start) % (2 * Math.PI);
@@ -211,20 +211,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 Hull.Add(new Point3d(center.X + radius * Math.Cos(a), center.Y + radius * Math.Sin(a), center.Z));
             }
         }
-
-        public Vector3d Normal { get; private set; } = Vector3d.ZAxis;
-
-        internal override Vector3d? PlaneNormal => Normal;
-
-        public override void TransformBy(Matrix3d transform)
-        {
-            base.TransformBy(transform);
-            Normal = Normal.TransformBy(transform).GetNormal();
-        }
     }
 
     public class Polyline : Curve
     {
+        public Polyline()
+        {
+            PlaneNormal = Vector3d.ZAxis;
+        }
+
         public bool Closed { get; set; }
 
         public void AddVertexAt(int index, Point2d point, double bulge, double startWidth, double endWidth)
@@ -233,16 +228,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         internal override bool IsClosedLoop => Closed;
-
-        public Vector3d Normal { get; private set; } = Vector3d.ZAxis;
-
-        internal override Vector3d? PlaneNormal => Normal;
-
-        public override void TransformBy(Matrix3d transform)
-        {
-            base.TransformBy(transform);
-            Normal = Normal.TransformBy(transform).GetNormal();
-        }
 
         internal override IEnumerable<Point3d[]> Segments() =>
             Closed ? base.Segments().Concat(new[] { new[] { Hull[Hull.Count - 1], Hull[0] } }) : base.Segments();
