@@ -91,7 +91,7 @@ namespace Autodesk.AutoCAD.EditorInput
         public KeywordCollection Keywords { get; } = new KeywordCollection();
         public bool AppendKeywordsToMessage { get; set; }
 
-        internal string Text => Message + (AppendKeywordsToMessage ? Keywords.Describe() : "") + " ";
+        internal string Text => (Message + (AppendKeywordsToMessage ? Keywords.Describe() : "")).TrimEnd() + " ";
     }
 
     public class PromptPointOptions : PromptOptions
@@ -261,14 +261,14 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptPointResult AcquirePoint(JigPromptPointOptions options)
         {
             bool allowNone = (options.UserInputControls & UserInputControls.NullResponseAccepted) != 0;
-            return Editor.Ask(options.Message + " ", allowNone, text => Editor.ParsePoint(text, out Point3d p) ? new PromptPointResult(PromptStatus.OK, p) : null,
+            return Editor.Ask(options.Message?.TrimEnd() + " ", allowNone, text => Editor.ParsePoint(text, out Point3d p) ? new PromptPointResult(PromptStatus.OK, p) : null,
                 status => new PromptPointResult(status));
         }
 
         public PromptDoubleResult AcquireAngle(JigPromptAngleOptions options)
         {
             bool allowNone = (options.UserInputControls & UserInputControls.NullResponseAccepted) != 0;
-            return Editor.Ask(options.Message + " ", allowNone, text => Editor.ParseNumber(text, out double degrees) ? new PromptDoubleResult(PromptStatus.OK, degrees * Math.PI / 180) : null,
+            return Editor.Ask(options.Message?.TrimEnd() + " ", allowNone, text => Editor.ParseNumber(text, out double degrees) ? new PromptDoubleResult(PromptStatus.OK, degrees * Math.PI / 180) : null,
                 status => new PromptDoubleResult(status));
         }
     }
