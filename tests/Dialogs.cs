@@ -31,7 +31,7 @@ namespace Tests
             if (sinceStep.Elapsed.TotalSeconds > 30)
             {
                 Form stuck = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible);
-                failure = failure ?? new TimeoutException("no step closed " + stuck?.GetType().Name);
+                failure = failure ?? new TimeoutException("no step closed " + stuck?.GetType().Name + " (" + stuck?.Text + "); shown: " + string.Join(", ", Shown));
                 stuck?.Close();
                 sinceStep.Restart();
                 return;

@@ -50,7 +50,6 @@ namespace Autodesk.AutoCAD.Geometry
         public static Vector3d operator -(Vector3d a, Vector3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Vector3d operator -(Vector3d a) => new Vector3d(-a.X, -a.Y, -a.Z);
         public static Vector3d operator *(Vector3d a, double s) => new Vector3d(a.X * s, a.Y * s, a.Z * s);
-        public static Vector3d operator *(double s, Vector3d a) => a * s;
         public static Vector3d operator /(Vector3d a, double s) => new Vector3d(a.X / s, a.Y / s, a.Z / s);
 
         public override string ToString() => new Point3d(X, Y, Z).ToString();
@@ -85,8 +84,6 @@ namespace Autodesk.AutoCAD.Geometry
                 e[4] * X + e[5] * Y + e[6] * Z + e[7],
                 e[8] * X + e[9] * Y + e[10] * Z + e[11]);
         }
-
-        public bool IsEqualTo(Point3d p) => DistanceTo(p) <= 1e-9 * Math.Max(1.0, GetAsVector().Length);
 
         public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Point3d operator +(Point3d a, Vector3d v) => new Point3d(a.X + v.X, a.Y + v.Y, a.Z + v.Z);
@@ -184,7 +181,6 @@ namespace Autodesk.AutoCAD.Geometry
         public Point3d Origin { get; }
         public Vector3d Xaxis { get; }
         public Vector3d Yaxis { get; }
-        public Vector3d Zaxis => Xaxis.CrossProduct(Yaxis);
     }
 
     public class Plane
