@@ -15,8 +15,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum OpenMode
     {
         ForRead = 0,
-        ForWrite = 1,
-        ForNotify = 2
+        ForWrite = 1
     }
 
     public struct Handle
@@ -42,9 +41,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public static ObjectId Null => default(ObjectId);
         public bool IsNull => Target == null;
-        public bool IsErased => Target != null && Target.IsErased;
         public Handle Handle => Target == null ? default(Handle) : Target.Handle;
-        public Database Database => Target?.Database;
 
         public DBObject GetObject(OpenMode mode)
         {
@@ -441,12 +438,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// </summary>
     public class ResultBuffer : DisposableWrapper
     {
-        public ResultBuffer(params TypedValue[] values)
-        {
-            Values = values;
-        }
-
-        public TypedValue[] Values { get; }
+        public ResultBuffer(params TypedValue[] values) { }
     }
 
     public static class CustomObjectSnapMode

@@ -209,7 +209,6 @@ namespace Autodesk.AutoCAD.EditorInput
             this.ids = ids;
         }
 
-        public int Count => ids.Count;
         public ObjectId[] GetObjectIds() => ids.ToArray();
         public IEnumerator GetEnumerator() => ids.Select(id => new SelectedObject(id)).GetEnumerator();
     }

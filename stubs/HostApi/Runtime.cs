@@ -7,10 +7,7 @@ namespace Autodesk.AutoCAD.Runtime
     [Flags]
     public enum CommandFlags
     {
-        Modal = 0,
-        Transparent = 1,
-        UsePickSet = 2,
-        Session = 0x200000
+        Modal = 0
     }
 
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
