@@ -80,7 +80,7 @@ namespace Tests
             using (new Dialogs(
                 form =>
                 {
-                    drawing.Remember(Dialogs.Field<System.Windows.Forms.OpenFileDialog>(form, "openFileDialog1"));
+                    drawing.Remember(Dialogs.FileDialog<System.Windows.Forms.OpenFileDialog>(form, "openFileDialog1"));
                     Dialogs.Click(form, "btnOpen");
                     Dialogs.Click(form, "btnOK");
                 },
@@ -359,7 +359,7 @@ namespace Tests
             using (new Dialogs(
                 form =>
                 {
-                    drawing.Remember(Dialogs.Field<System.Windows.Forms.OpenFileDialog>(form, "openFileDialog1"));
+                    drawing.Remember(Dialogs.FileDialog<System.Windows.Forms.OpenFileDialog>(form, "openFileDialog1"));
                     Dialogs.Click(form, "btnLoadFile");
                     Dialogs.Click(form, "btnOK");
                 },

@@ -123,6 +123,17 @@ namespace Tests
         }
 
         /// <summary>
+        /// A file dialog of the form, set to start in the working directory: Mono otherwise starts
+        /// in the last folder it used, and asks about it when that folder is gone.
+        /// </summary>
+        public static T FileDialog<T>(Form form, string field) where T : FileDialog
+        {
+            T dialog = Field<T>(form, field);
+            dialog.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
+            return dialog;
+        }
+
+        /// <summary>
         /// Types a path into a file dialog and presses its Open or Save button.
         /// </summary>
         public static void ChooseFile(FileDialog dialog, string path)

@@ -76,7 +76,7 @@ namespace Tests
             using (new Dialogs(
                 form =>
                 {
-                    drawing.Remember(Dialogs.Field<OpenFileDialog>(form, "LoadFileDialog"));
+                    drawing.Remember(Dialogs.FileDialog<OpenFileDialog>(form, "LoadFileDialog"));
                     Dialogs.Press(form, "exportButton");
                     holeDiameter = Number(form, "HoleDiameterInput");
                     offsetCount = Number(form, "OffsetCountInput");
@@ -105,7 +105,7 @@ namespace Tests
             using (new Dialogs(
                 form =>
                 {
-                    drawing.Remember(Dialogs.Field<SaveFileDialog>(form, "SaveFileDialog"));
+                    drawing.Remember(Dialogs.FileDialog<SaveFileDialog>(form, "SaveFileDialog"));
                     Dialogs.Press(form, "importButton");
                     // The parameter file's element names are hidden strings that do not meet here,
                     // so building it fails before anything is written.
@@ -168,6 +168,8 @@ namespace Tests
                 form =>
                 {
                     drawing.Remember(form);
+                    Dialogs.FileDialog<SaveFileDialog>(form, "saveFileDialog1");
+                    Dialogs.FileDialog<OpenFileDialog>(form, "openFileDialog1");
                     Dialogs.Click(form, "btnSaveAs");
                     Dialogs.Click(form, "btnLoadFile");
                     pathAfterGood = SupportInputForm.strPath;
