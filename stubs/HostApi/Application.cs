@@ -1,5 +1,6 @@
 // Stand-in for the CAD host's .NET API, namespace Autodesk.AutoCAD.ApplicationServices: one
-// active document, alerts written to standard output, and modal dialogs shown as Windows Forms.
+// active document, alerts written to standard output, and modal dialogs shown as Windows Forms
+// and released once they close.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -19,7 +20,10 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
 
         public static DialogResult ShowModalDialog(Form formToShow)
         {
-            return formToShow.ShowDialog();
+            using (formToShow)
+            {
+                return formToShow.ShowDialog();
+            }
         }
     }
 }
