@@ -80,6 +80,17 @@ namespace Tests
         }
 
         [Fact]
+        public void BlockJigDragCancelledReportsCancelAndLeavesTheReference()
+        {
+            Drawing drawing = new Drawing();
+            BlockReference reference = drawing.Reference();
+
+            drawing.Answer("*Cancel*\n");
+            Assert.Equal(PromptStatus.Cancel, drawing.Document.Editor.Drag(new pt.BlockJig(reference)).Status);
+            Assert.Equal(Point3d.Origin, reference.Position);
+        }
+
+        [Fact]
         public void MyBlockJigHandsBackThePointAndOnCancelTheSampleThatWasNotAccepted()
         {
             Drawing drawing = new Drawing();

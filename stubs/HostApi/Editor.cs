@@ -260,15 +260,26 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptPointResult AcquirePoint(JigPromptPointOptions options)
         {
             bool allowNone = (options.UserInputControls & UserInputControls.NullResponseAccepted) != 0;
-            return Editor.Ask(options.Message?.TrimEnd() + " ", allowNone, text => Editor.ParsePoint(text, out Point3d p) ? new PromptPointResult(PromptStatus.OK, p) : null,
-                status => new PromptPointResult(status));
+            return Answered(Editor.Ask(options.Message?.TrimEnd() + " ", allowNone, text => Editor.ParsePoint(text, out Point3d p) ? new PromptPointResult(PromptStatus.OK, p) : null,
+                status => new PromptPointResult(status)));
         }
 
         public PromptDoubleResult AcquireAngle(JigPromptAngleOptions options)
         {
             bool allowNone = (options.UserInputControls & UserInputControls.NullResponseAccepted) != 0;
-            return Editor.Ask(options.Message?.TrimEnd() + " ", allowNone, text => Editor.ParseNumber(text, out double degrees) ? new PromptDoubleResult(PromptStatus.OK, degrees * Math.PI / 180) : null,
-                status => new PromptDoubleResult(status));
+            return Answered(Editor.Ask(options.Message?.TrimEnd() + " ", allowNone, text => Editor.ParseNumber(text, out double degrees) ? new PromptDoubleResult(PromptStatus.OK, degrees * Math.PI / 180) : null,
+                status => new PromptDoubleResult(status)));
+        }
+
+        /// <summary>
+        /// The status of the last answer read; OK while none was read.
+        /// </summary>
+        internal PromptStatus Status { get; private set; } = PromptStatus.OK;
+
+        private T Answered<T>(T result) where T : PromptResult
+        {
+            Status = result.Status;
+            return result;
         }
     }
 
@@ -489,12 +500,14 @@ namespace Autodesk.AutoCAD.EditorInput
         }
 
         /// <summary>
-        /// Runs one sample of the jig, then its Update or WorldDraw when the sample changed.
+        /// Runs one sample of the jig, then its Update or WorldDraw when the sample changed. The drag
+        /// ends with the status of the answer that ended it: Cancel, None for a null response, else OK.
         /// </summary>
         public PromptResult Drag(Jig jig)
         {
-            SamplerStatus sampled = jig.Sample(new JigPrompts());
-            if (sampled == SamplerStatus.Cancel)
+            JigPrompts prompts = new JigPrompts();
+            SamplerStatus sampled = jig.Sample(prompts);
+            if (sampled == SamplerStatus.Cancel || prompts.Status == PromptStatus.Cancel)
             {
                 return new PromptResult(PromptStatus.Cancel);
             }
@@ -502,7 +515,7 @@ namespace Autodesk.AutoCAD.EditorInput
             {
                 jig.Apply();
             }
-            return new PromptResult(PromptStatus.OK);
+            return new PromptResult(prompts.Status == PromptStatus.None ? PromptStatus.None : PromptStatus.OK);
         }
 
         /// <summary>
