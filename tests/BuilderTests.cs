@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
+using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using GALVATRA;
 using ResourceStrings;
@@ -25,6 +26,11 @@ namespace Tests
             MethodInfo method = typeof(AszzCommands).GetMethod(builder, BindingFlags.NonPublic | BindingFlags.Instance);
             commands.cadeTool((AszzCommands.cadeBlock)Delegate.CreateDelegate(typeof(AszzCommands.cadeBlock), commands, method));
         }
+
+        /// <summary>
+        /// The builder left the document unlocked.
+        /// </summary>
+        private static void Unlocked(Drawing drawing) => Assert.Equal(DocumentLockMode.NotLocked, drawing.Document.LockMode());
 
         private static BlockReference OnlyReference(Drawing drawing) => (BlockReference)drawing.ModelSpace().Single();
 
@@ -115,6 +121,18 @@ namespace Tests
             }
             Assert.Empty(bad.ModelSpace());
             Assert.Contains("生成错误！", bad.Output.ToString());
+
+            // A base of no length fails inside the transaction.
+            Drawing flat = new Drawing();
+            library = SupportLibrary();
+            Set(library, 15450, 0, 15458, 0);
+            library.Save("3D动态块类别参数库.xml");
+            using (new Dialogs(form => Dialogs.Click(form, "btnOK")))
+            {
+                Tool("CreateSupportSolid");
+            }
+            Assert.Empty(flat.ModelSpace());
+            Unlocked(flat);
         }
 
         private static XElement BearingSettings(bool boxes)
@@ -195,16 +213,17 @@ namespace Tests
             RunBearing(bad);
             Assert.Empty(bad.ModelSpace());
             Assert.Contains(StringTable.GetString(13784), bad.Output.ToString());
+            Unlocked(bad);
         }
 
-        private static void RunSupportModel(Drawing drawing, object memberType)
+        private static void RunSupportModel(Drawing drawing, object memberType, int thickness = 20)
         {
             XElement root = new XElement("support");
             Set(root, 14844, 0, 14852, memberType);
             Text(root, 14864, 14872, 50);
             Text(root, 14882, 14890, 300);
             Text(root, 14898, 14906, 4);
-            Set(root, 14914, 0, 14922, 20);
+            Set(root, 14914, 0, 14922, thickness);
             Set(root, 14930, 0, 14938, 200);
             Text(root, 14946, 0, 1000);
             Set(root, 15000, 15008, 15018, 150);
@@ -245,7 +264,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TsZzWithoutItsSettingsFileAddsNothing()
+        public void TsZzWithoutItsSettingsFileOrWithAFlatPlateAddsNothing()
         {
             Drawing drawing = new Drawing();
             drawing.Answer(Placed);
@@ -254,6 +273,11 @@ namespace Tests
                 Tool("CreateSupportModel");
             }
             Assert.Empty(drawing.ModelSpace());
+
+            Drawing flat = new Drawing();
+            RunSupportModel(flat, StringTable.GetString(15032), 0);
+            Assert.Empty(flat.ModelSpace());
+            Unlocked(flat);
         }
 
         [Fact]
@@ -300,6 +324,7 @@ namespace Tests
             }
             Assert.Empty(unmatched.ModelSpace());
             Assert.Single(((BlockTable)unmatched.Database.BlockTableId.GetObject(OpenMode.ForRead)).Cast<ObjectId>());
+            Unlocked(unmatched);
         }
 
         private static XElement LoftSettings()
@@ -337,6 +362,7 @@ namespace Tests
             // The loft from the circle at z 30 to the rectangle at z 0 is lowered by 30 + 10.
             Assert.Equal(-40, reference.GeometricExtents.MinPoint.Z, 6);
             Assert.Equal(-10, reference.GeometricExtents.MaxPoint.Z, 6);
+            Unlocked(drawing);
         }
 
         [Fact]
@@ -378,11 +404,11 @@ namespace Tests
             Assert.Empty(missing.ModelSpace());
         }
 
-        private static void WriteHelixParameters(string mirrored)
+        private static void WriteHelixParameters(string mirrored, int inDiameter = 80)
         {
             XElement values = new XElement("dongliubian",
                 new XElement("cankao_diameter", 2000), new XElement("cankao_height", 720), new XElement("dafang_height", 1000),
-                new XElement("jinguandao_height", 50), new XElement("jinguandao_outdiameter", 100), new XElement("jinguandao_indiameter", 80),
+                new XElement("jinguandao_height", 50), new XElement("jinguandao_outdiameter", 100), new XElement("jinguandao_indiameter", inDiameter),
                 new XElement("baohudan_height", 200), new XElement("isFangshenDaofenliu", mirrored), new XElement("gshd_kuandu", 60),
                 new XElement("gshd_chang", 120), new XElement("gshd_gao", 40), new XElement("gshd_pa", 20),
                 new XElement("guandao_fenliu_chang", 100), new XElement("guandao_fenliu_kuandu", 300), new XElement("guandao_fenliu_gao", 90));
@@ -413,7 +439,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CEgptMirrorsOnlyForOneAndStopsOnCancelOrMissingFile()
+        public void CEgptMirrorsOnlyForOneAndStopsOnCancelMissingFileOrBadValue()
         {
             Drawing drawing = new Drawing();
             WriteHelixParameters("1");
@@ -428,6 +454,13 @@ namespace Tests
             Drawing missing = new Drawing();
             RunHelix(missing, "");
             Assert.Empty(missing.ModelSpace());
+
+            Drawing bad = new Drawing();
+            WriteHelixParameters("0", 0);
+            RunHelix(bad, "");
+            Assert.Empty(bad.ModelSpace());
+            Assert.Contains("危险数据请重新配置。。。。。。", bad.Output.ToString());
+            Unlocked(bad);
         }
 
         [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the CAD host's .NET API, namespace Autodesk.AutoCAD.ApplicationServices: one
-// active document, alerts written to standard output, and modal dialogs shown as Windows Forms
-// and released once they close.
+// active document that counts the locks held on it, alerts written to standard output, and modal
+// dialogs shown as Windows Forms and released once they close.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -68,11 +68,39 @@ namespace Autodesk.AutoCAD.ApplicationServices
         /// </summary>
         internal Dictionary<Type, object> CommandObjects { get; } = new Dictionary<Type, object>();
 
-        public DocumentLock LockDocument() => new DocumentLock();
+        private int locks;
+
+        public DocumentLock LockDocument()
+        {
+            locks++;
+            return new DocumentLock(() => locks--);
+        }
+
+        /// <summary>
+        /// Write while a lock is held, that is until each lock taken is disposed.
+        /// </summary>
+        public DocumentLockMode LockMode() => locks > 0 ? DocumentLockMode.Write : DocumentLockMode.NotLocked;
+    }
+
+    public enum DocumentLockMode
+    {
+        NotLocked = 0,
+        Write = 4
     }
 
     public class DocumentLock : IDisposable
     {
-        public void Dispose() { }
+        private Action release;
+
+        internal DocumentLock(Action release)
+        {
+            this.release = release;
+        }
+
+        public void Dispose()
+        {
+            release?.Invoke();
+            release = null;
+        }
     }
 }

@@ -330,6 +330,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public ObjectId Add(SymbolTableRecord record)
         {
+            if (record.Name == "")
+            {
+                throw new Exception(ErrorStatus.InvalidInput);
+            }
             if (Has(record.Name))
             {
                 throw new Exception(ErrorStatus.DuplicateRecordName);

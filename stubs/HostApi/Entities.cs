@@ -358,7 +358,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         /// <summary>
         /// One region for each closed curve and for each loop that open curves close end to end;
-        /// curves that close no loop give nothing.
+        /// curves that close no loop give nothing. An erased curve can't be used.
         /// </summary>
         public static DBObjectCollection CreateFromCurves(DBObjectCollection curves)
         {
@@ -367,6 +367,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
             List<Curve> openCurves = new List<Curve>();
             foreach (Curve curve in curves)
             {
+                if (curve.IsErased)
+                {
+                    throw new Exception(ErrorStatus.WasErased);
+                }
                 if (curve.IsClosedLoop)
                 {
                     regions.Add(new Region(curve.Hull, new[] { curve }));

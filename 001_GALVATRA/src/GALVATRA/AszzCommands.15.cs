@@ -119,5 +119,16 @@ namespace GALVATRA
         {
             return ((Entity)entity).GetTransformedCopy(transform);
         }
+
+        /// <summary>
+        /// Disposes each object of the collection: for objects never added to the database.
+        /// </summary>
+        internal static void DisposeAll(object objects)
+        {
+            foreach (DBObject obj in (DBObjectCollection)objects)
+            {
+                obj.Dispose();
+            }
+        }
     }
 }

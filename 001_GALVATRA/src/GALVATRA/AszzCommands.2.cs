@@ -30,9 +30,8 @@ namespace GALVATRA
                 }
                 XElement config = (XElement)LoadXml(configPath);
                 Document document = (Document)GetActiveDocument(GetDocumentManager());
-                // The lock is released only on the normal path below. A return or exception inside
-                // either branch leaves it held, because the release is not in a finally block.
-                DocumentLock documentLock = (DocumentLock)LockDocumentOf(document);
+                // The lock is released when this block is left, by a return or an exception too.
+                using DocumentLock documentLock = (DocumentLock)LockDocumentOf(document);
                 Database database = (Database)GetDatabase(document);
                 Editor editor = (Editor)GetEditor(document);
                 // The type attribute picks the shape: boxes with ribs on a match, otherwise a cone
@@ -54,8 +53,7 @@ namespace GALVATRA
                         {
                             WriteEditorMessage(editor, ResourceStrings.StringTable.gWVHGZ7Bko(13294));
                             // Returning here skips commit, so disposing the transaction in the
-                            // finally block aborts it. The document lock is not released on this
-                            // path.
+                            // finally block aborts it.
                             return GetNullObjectId();
                         }
                         SetSymbolName(block, blockName);
@@ -113,6 +111,9 @@ namespace GALVATRA
                         // centres the rib on x = ribSpacing/2. For example, with thickness 10 and
                         // spacing 100 it spans x = 45 to 55.
                         ExtrudeRegion(rib, (Region)GetCollectionItem(regions, 0), ribThickness, 0.0);
+                        // The outline and its regions are never added to the database.
+                        DisposeAll(curves);
+                        DisposeAll(regions);
                         TransformEntity(rib, CreateDisplacement(new Vector3d(-ribThickness / 2.0, 0.0, 0.0)));
                         AppendEntity2(block, rib);
                         // The clone is moved by -ribSpacing to sit at x = -ribSpacing/2, so the
@@ -174,6 +175,7 @@ namespace GALVATRA
                         BlockTable blockTable = GetDbObject(transaction, GetBlockTableId(database), OpenMode.ForWrite) as BlockTable;
                         BlockTableRecord block = new BlockTableRecord();
                         SetBlockOrigin(block, new Point3d(0.0, 0.0, 0.0));
+                        SetSymbolName(block, ConcatStrings(ResourceStrings.StringTable.gWVHGZ7Bko(13284), NewGuid().ToString()));
                         blockId = AddSymbolRecord(blockTable, block);
                         RegisterNewObject(transaction, block, true);
 
@@ -239,7 +241,6 @@ namespace GALVATRA
                 }
                 // The block id is returned even though the caller gets no separate signal for the
                 // early-return cases other than the null id.
-                ReleaseDocumentLock(documentLock);
                 result = blockId;
             }
             catch (System.Exception)

@@ -51,9 +51,9 @@ namespace GALVATRA {
                 double guandaofenliuGao = Convert.ToDouble(rptEntity.Element("dongliubian").Element("guandao_fenliu_gao").Value);
 
                 // Everything after this point works on the active document, which is locked here
-                // for the writes below.
+                // for the writes below until this block is left, by a return or an exception too.
                 Document doc = (Document)AcTcMgd.DocumentManager.MdiActiveDocument;
-                DocumentLock docLock = doc.LockDocument();
+                using DocumentLock docLock = doc.LockDocument();
                 Database dbx = (Database)doc.Database;
                 Editor ed = (Editor)doc.Editor;
                 using (Transaction trans = dbx.TransactionManager.StartTransaction()) {
@@ -364,7 +364,6 @@ namespace GALVATRA {
                     }
                     trans.Commit();
                 }
-                docLock.Dispose();
                 return result;
             }
             catch (Exception) {

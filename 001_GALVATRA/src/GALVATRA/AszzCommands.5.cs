@@ -209,8 +209,8 @@ namespace GALVATRA
                     {
                         DisposeObject(transaction);
                     }
+                    ReleaseDocumentLock(documentLock);
                 }
-                ReleaseDocumentLock(documentLock);
                 result = blockId;
             }
             catch (Exception)

@@ -67,9 +67,8 @@ namespace GALVATRA
                 Document acDoc = Application.DocumentManager.MdiActiveDocument;
                 Editor acDocEd = acDoc.Editor;
                 Database acCurDb = acDoc.Database;
-                // The lock is released only on the normal path. An exception inside the
-                // transaction skips the Dispose below.
-                DocumentLock loc = acDoc.LockDocument();
+                // The lock is released when this block is left, by a return or an exception too.
+                using DocumentLock loc = acDoc.LockDocument();
                 ObjectId blockId;
                 using (Transaction acTrans = acCurDb.TransactionManager.StartTransaction())
                 {
@@ -265,7 +264,6 @@ namespace GALVATRA
 
                     acTrans.Commit();
                 }
-                loc.Dispose();
                 id2 = blockId;
             }
             catch (System.Exception ex)

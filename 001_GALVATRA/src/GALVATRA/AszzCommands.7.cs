@@ -16,7 +16,8 @@ namespace GALVATRA
 		private ObjectId CreateSupportModel2()
 		{
 			Document acDoc = Application.DocumentManager.MdiActiveDocument;
-			DocumentLock ws = acDoc.LockDocument();
+			// Held until the method is left, by a return or an exception too.
+			using DocumentLock ws = acDoc.LockDocument();
 			Database acCurDb = acDoc.Database;
 			Editor acCurEd = acDoc.Editor;
 			ObjectId esId = ObjectId.Null;
@@ -35,7 +36,6 @@ namespace GALVATRA
 					if (acBlkTbl.Has(es_name))
 					{
 						acCurEd.WriteMessage(ResourceStrings.StringTable.GetString(15616));
-						ws.Dispose();
 						return ObjectId.Null;
 					}
 					else
@@ -47,12 +47,10 @@ namespace GALVATRA
 						Application.ShowModalDialog(dlgEszz);
 						double Dn = SupportSettingsForm.NominalDiameter;
 						int ez_number = SupportSettingsForm.intEzNumber;
-						// A count of zero is taken as a cancelled dialog. The lock is released by
-						// hand because this return skips the later Dispose.
+						// A count of zero is taken as a cancelled dialog.
 						bool flag = SupportSettingsForm.intEzNumber == 0;
 						if (flag)
 						{
-							ws.Dispose();
 							return ObjectId.Null;
 						}
 						else
@@ -520,12 +518,15 @@ namespace GALVATRA
 								jcjs3.TransformBy(Matrix3d.Displacement(new Point3d(0.5 * H - hsj, -hbj, -b) - new Point3d(0.5 * H - hsj, 0.0, -b)));
 								jcBig.BooleanOperation(BooleanOperationType.BoolSubtract, jcJs);
 								jcBig.BooleanOperation(BooleanOperationType.BoolSubtract, jcjs3);
+								jcjs3.Dispose();
 							}
 							else
 							{
 								jcJs.TransformBy(Matrix3d.Displacement(new Point3d(0.5 * H - hsj, 0.0, -b) - Point3d.Origin));
 								jcBig.BooleanOperation(BooleanOperationType.BoolSubtract, jcJs);
 							}
+							// The hole tools are never added to the database.
+							jcJs.Dispose();
 							acBlkTblRec.AppendEntity(jcBig);
 							acTrans.AddNewlyCreatedDBObject(jcBig, true);
 							Polyline3d lj = new Polyline3d();
@@ -576,13 +577,14 @@ namespace GALVATRA
 							// The polyline exists only as a boundary for the region, so it is
 							// erased once the region is built. Only the first region is used, and
 							// this relies on the five points forming one closed profile.
-							lj.Erase();
 							DBObjectCollection lj_Dbs2 = new DBObjectCollection();
 							lj_Dbs2 = (DBObjectCollection)Region.CreateFromCurves(lj_Dbs);
+							lj.Erase();
 							Region regGBlj = lj_Dbs2[0] as Region;
 							Solid3d jcGBlj = new Solid3d();
 							jcGBlj.SetDatabaseDefaults();
 							jcGBlj.Extrude(regGBlj, c, 0.0);
+							DisposeAll(lj_Dbs2);
 							acBlkTblRec.AppendEntity(jcGBlj);
 							acTrans.AddNewlyCreatedDBObject(jcGBlj, true);
 							Solid3d jcGBlj2 = jcGBlj.Clone() as Solid3d;
@@ -634,6 +636,8 @@ namespace GALVATRA
 							Solid3d jcGBhj = new Solid3d();
 							jcGBhj.SetDatabaseDefaults();
 							jcGBhj.Extrude(regGBhj, N, 0.0);
+							DisposeAll(lj_Dbs3);
+							DisposeAll(lj_Dbs4);
 							acBlkTblRec.AppendEntity(jcGBhj);
 							acTrans.AddNewlyCreatedDBObject(jcGBhj, true);
 							// The block origin is moved onto the vessel axis, offset by the pad
@@ -700,7 +704,6 @@ namespace GALVATRA
 						}
 					}
 				}
-				ws.Dispose();
 			}
 			return esId;
 		}

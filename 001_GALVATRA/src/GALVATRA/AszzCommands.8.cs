@@ -12,7 +12,7 @@ namespace GALVATRA
         private ObjectId CreateSupport()
         {
             Document doc = Application.DocumentManager.MdiActiveDocument;
-            doc.LockDocument();
+            using DocumentLock docLock = doc.LockDocument();
             Database db = doc.Database;
             Editor ed = doc.Editor;
 
