@@ -50,6 +50,11 @@ namespace Tests
 
             Assert.Equal(95, drawing.Extents(moved).MinPoint.X, 6);
             Assert.Equal(-5, drawing.Extents(moved).MinPoint.Y, 6);
+
+            // A cancelled reference pick ends the command.
+            drawing.Answer("*Cancel*\n" + moved.Handle + "\n");
+            new AszzCommands().ThroX();
+            Assert.Equal(95, drawing.Extents(moved).MinPoint.X, 6);
         }
 
         [Fact]
@@ -63,6 +68,10 @@ namespace Tests
             new AszzCommands().ThroY();
 
             Assert.Equal(-5, drawing.Extents(moved).MinPoint.X, 6);
+            Assert.Equal(45, drawing.Extents(moved).MinPoint.Y, 6);
+
+            drawing.Answer("*Cancel*\n" + moved.Handle + "\n");
+            new AszzCommands().ThroY();
             Assert.Equal(45, drawing.Extents(moved).MinPoint.Y, 6);
         }
 
@@ -78,6 +87,10 @@ namespace Tests
 
             Assert.Equal(-5, drawing.Extents(moved).MinPoint.X, 6);
             Assert.Equal(65, drawing.Extents(moved).MinPoint.Z, 6);
+
+            drawing.Answer("*Cancel*\n" + moved.Handle + "\n");
+            new AszzCommands().ThroZ();
+            Assert.Equal(65, drawing.Extents(moved).MinPoint.Z, 6);
         }
 
         [Theory]
@@ -86,7 +99,11 @@ namespace Tests
         [InlineData("SStep\n{0}\n0,0,0\n10,0,0\n4\n", 14, 0)]
         [InlineData("QStep\n{0}\n0,0,0\n0,20,0\n5\n", 0, 25)]
         [InlineData("Other\n", 0, 0)]
-        public void AcPosXYMovesByTheTypedLessThePickedDistanceOnTheKeywordsAxes(string answers, double dx, double dy)
+        [InlineData("TStep\n{0}\n0,0,0\n10,0,0\n*Cancel*\n", 0, 0)]
+        [InlineData("TStep\n{0}\n3,3,0\n*Cancel*\n", 0, 0)]
+        [InlineData("TStep\n{0}\n0,0,0\n10,0,0\n4\n*Cancel*\n", 0, 0)]
+        [InlineData("QStep\n{0}\n3,3,0\n*Cancel*\n", 0, 0)]
+        public void AcPosXYMovesByTheTypedLessThePickedDistanceOnTheKeywordsAxesAndACancelMovesNothing(string answers, double dx, double dy)
         {
             Drawing drawing = new Drawing();
             ObjectId box = drawing.Box(0, 0, 0, 10);
@@ -109,6 +126,14 @@ namespace Tests
 
             Assert.Equal(-5 + 65, drawing.Extents(box).MinPoint.Y, 6);
             Assert.Equal(-5, drawing.Extents(box).MinPoint.X, 6);
+
+            // A cancelled target pick or an empty distance moves nothing.
+            foreach (string answers in new[] { "*Cancel*\n{0}\n3,40,0\n5\n", "7,100,0\n{0}\n3,40,0\n\n" })
+            {
+                drawing.Answer(string.Format(answers, box.Handle));
+                new AszzCommands().AcPosY();
+                Assert.Equal(-5 + 65, drawing.Extents(box).MinPoint.Y, 6);
+            }
         }
 
         [Fact]
@@ -121,6 +146,13 @@ namespace Tests
             Assert.Equal(-5 + 105, drawing.Extents(box).MinPoint.Z, 6);
 
             drawing.Answer(box.Handle + "\n0,0,5\n0,0,100\n\n");
+            new AszzCommands().AcPosZ();
+            Assert.Equal(-5 + 105, drawing.Extents(box).MinPoint.Z, 6);
+
+            // A cancelled elevation pick or height difference moves nothing.
+            drawing.Answer(box.Handle + "\n0,0,5\n*Cancel*\n");
+            new AszzCommands().AcPosZ();
+            drawing.Answer(box.Handle + "\n0,0,5\n0,0,100\n*Cancel*\n");
             new AszzCommands().AcPosZ();
             Assert.Equal(-5 + 105, drawing.Extents(box).MinPoint.Z, 6);
         }

@@ -29,13 +29,17 @@ namespace GALVATRA
                     using (Transaction trans = db.TransactionManager.StartTransaction())
                     {
 
-                        // The entity is kept after this transaction commits and is only read again
-                        // for its midpoint. If the pick is cancelled it stays null, and
-                        // GetMiddlePoint then receives null for every selected entity.
+                        // The entity is kept after this transaction commits and is opened again in
+                        // the second one for its midpoint. If the pick is cancelled it stays null,
+                        // and the command ends.
                         entity1 = trans.GetObject(pickres.ObjectId, OpenMode.ForRead) as Entity;
                         trans.Commit();
                     }
                 }
+            }
+            if (entity1 == null)
+            {
+                return;
             }
             // A second lock is taken for the selection prompt and the edits; all moves happen in
             // one transaction, so they are committed together.
@@ -57,7 +61,7 @@ namespace GALVATRA
                             entity2 = (Entity)tr.GetObject(mId, OpenMode.ForWrite);
                             // The reference midpoint does not depend on the loop, so every entity
                             // aligns to the same value.
-                            Point3d p1 = GetMiddlePoint(entity1);
+                            Point3d p1 = GetMiddlePoint((Entity)tr.GetObject(entity1.ObjectId, OpenMode.ForRead));
                             Point3d p2 = GetMiddlePoint(entity2);
                             // The sign follows from subtracting the entity's coordinate from the
                             // reference's, so the entity moves toward the reference. A zero
@@ -102,6 +106,10 @@ namespace GALVATRA
                     }
                 }
             }
+            if (entity1 == null)
+            {
+                return;
+            }
             Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
             using (DocumentLock doclock1 = doc.LockDocument())
             {
@@ -120,7 +128,7 @@ namespace GALVATRA
                             // The cast throws if a selected object is not an Entity, which ends
                             // the transaction before Commit, so none of the moves are kept.
                             entity2 = (Entity)tr.GetObject(mId, OpenMode.ForWrite);
-                            Point3d p1 = GetMiddlePoint(entity1);
+                            Point3d p1 = GetMiddlePoint((Entity)tr.GetObject(entity1.ObjectId, OpenMode.ForRead));
                             Point3d p2 = GetMiddlePoint(entity2);
                             double x = p1.Z - p2.Z;
                             Vector3d v = new Vector3d(0d, 0d, x);

@@ -84,8 +84,16 @@ namespace GALVATRA
                                 pDisOpt.DefaultValue = point1.X - point2.X;
 
                                 PromptDoubleResult pDisOptRes = editor.GetDistance(pDisOpt);
+                                if (pDisOptRes.Status != PromptStatus.OK)
+                                {
+                                    return;
+                                }
 
                                 distX = pDisOptRes.Value;
+                            }
+                            else
+                            {
+                                return;
                             }
 
                             PromptPointOptions pointYqY = new PromptPointOptions("\n请输入向约向别好布迷好的点: ");
@@ -101,13 +109,20 @@ namespace GALVATRA
                                 pDisOpt.DefaultValue = point1.Y - point3.Y;
 
                                 PromptDoubleResult pDisOptRes = editor.GetDistance(pDisOpt);
+                                if (pDisOptRes.Status != PromptStatus.OK)
+                                {
+                                    return;
+                                }
 
                                 distY = pDisOptRes.Value;
                             }
+                            else
+                            {
+                                return;
+                            }
 
-                            // If the X or Y point prompt was cancelled, that point stays at the
-                            // origin set above and its distance stays zero. The move below still
-                            // runs with those values.
+                            // A cancelled point or distance prompt above ends the command before
+                            // anything moves.
                             Transaction blockTranc = databa.TransactionManager.StartTransaction();
                             using (blockTranc)
                             {
@@ -177,8 +192,16 @@ namespace GALVATRA
                                 pDisOpt.DefaultValue = point1.X - point2.X;
 
                                 PromptDoubleResult pDisOptRes = editor.GetDistance(pDisOpt);
+                                if (pDisOptRes.Status != PromptStatus.OK)
+                                {
+                                    return;
+                                }
 
                                 distX = pDisOptRes.Value;
+                            }
+                            else
+                            {
+                                return;
                             }
 
                             Transaction blockTranc = databa.TransactionManager.StartTransaction();
@@ -239,8 +262,16 @@ namespace GALVATRA
                                 pDisOpt.DefaultValue = point1.Y - point3.Y;
 
                                 PromptDoubleResult pDisOptRes = editor.GetDistance(pDisOpt);
+                                if (pDisOptRes.Status != PromptStatus.OK)
+                                {
+                                    return;
+                                }
 
                                 distY = pDisOptRes.Value;
+                            }
+                            else
+                            {
+                                return;
                             }
 
                             Transaction blockTranc = databa.TransactionManager.StartTransaction();

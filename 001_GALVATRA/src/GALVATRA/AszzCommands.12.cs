@@ -31,9 +31,12 @@ namespace GALVATRA
                 result = ed.GetPoint(ppo);
                 if (result.Status == PromptStatus.OK)
                 {
-                    // If this pick is cancelled, position keeps (0,0,0), and the later move treats
-                    // the origin as the target.
                     position = result.Value;
+                }
+                else
+                {
+                    // A cancelled pick ends the command; the lock is released below.
+                    return;
                 }
             }
             finally
@@ -57,10 +60,12 @@ namespace GALVATRA
                     if (sp.Status == PromptStatus.OK)
                     {
                         Point3d position1 = sp.Value;
-                        // The status of this prompt is never checked. A cancelled or empty
-                        // distance still falls through to the move below, which uses whatever
-                        // pdr.Value holds.
+                        // A cancelled or empty distance ends the command before anything moves.
                         PromptDoubleResult pdr = ed.GetDistance("\n输入距离参考点距离");
+                        if (pdr.Status != PromptStatus.OK)
+                        {
+                            return;
+                        }
                         Transaction Trans = db.TransactionManager.StartTransaction();
                         try
                         {
@@ -142,7 +147,15 @@ namespace GALVATRA
                 // position.Z) = 0, so the objects stay where they are.
                 pdo.DefaultValue = sp.Value.Z - result.Value.Z;
                 PromptDoubleResult pdr = ed.GetDistance(pdo);
+                if (pdr.Status != PromptStatus.OK)
+                {
+                    return;
+                }
                 dis = pdr.Value;
+            }
+            else
+            {
+                return;
             }
             Transaction Trans = db.TransactionManager.StartTransaction();
             try
@@ -153,9 +166,7 @@ namespace GALVATRA
                 {
                     ObjectId objId = ids[i];
                     ent = (Entity)Trans.GetObject(objId, OpenMode.ForWrite);
-                    // Offset = design elevation Z minus reference Z plus entered difference. If
-                    // the elevation prompt was not accepted, position stays at the origin and dis
-                    // stays 0, so the move is simply -position1.Z.
+                    // Offset = design elevation Z minus reference Z plus entered difference.
                     double disZ = (position.Z - position1.Z + dis);
                     Vector3d moveVector = new Vector3d(0, 0, disZ);
                     Matrix3d m_transform = Matrix3d.Displacement(moveVector);

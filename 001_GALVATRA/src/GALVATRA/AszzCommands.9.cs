@@ -132,8 +132,7 @@ namespace GALVATRA
                 {
                     using (Transaction acTrans = _db.TransactionManager.StartTransaction())
                     {
-                        // tg stays null if the pick is cancelled, yet the second prompt still runs
-                        // and uses it below.
+                        // tg stays null if the pick is cancelled, and the command ends below.
                         tg = (Entity)acTrans.GetObject(wxEntity.ObjectId, OpenMode.ForRead);
                         acTrans.Commit();
                     }
@@ -141,8 +140,12 @@ namespace GALVATRA
             }
 
 
+            if (tg == null)
+            {
+                return;
+            }
             // The reference pick and the component selection run under separate locks and
-            // transactions, so the reference entity is used after its transaction has ended.
+            // transactions, so the reference entity is opened again in the second one.
             using (DocumentLock docLock = doc.LockDocument())
             {
                 ed.WriteMessage("\n请选择要移动到点所代表的位置上面的构件");
@@ -163,7 +166,7 @@ namespace GALVATRA
 
                             // The reference centre is the same for every component and is worked
                             // out again on each pass.
-                            state_Point = GetMiddlePoint(tg);
+                            state_Point = GetMiddlePoint((Entity)acTrans.GetObject(tg.ObjectId, OpenMode.ForRead));
                             end_Point = GetMiddlePoint(entity);
 
                             // Only X is aligned, e.g. reference centre X 500, component centre X
