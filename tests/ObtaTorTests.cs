@@ -94,6 +94,8 @@ namespace Tests
             AddLine(drawing, P(50, -5), P(50, 5));
             Assert.True(coordTran.Collision(annotation, P(4, -6), P(6, 6)));
             Assert.False(coordTran.Collision(annotation, P(40, -6), P(60, 6)));
+            // The annotation itself lies in this window.
+            Assert.False(coordTran.Collision(annotation, P(1, -1), P(4, 1)));
             Assert.False(coordTran.Collision(annotation, P(100, 100), P(110, 110)));
         }
 
@@ -102,7 +104,7 @@ namespace Tests
         {
             Drawing drawing = new Drawing();
             Assert.Equal(new Point3d(1, 3, 6), coordTran.midPoint(new Point3d(0, 2, 4), new Point3d(2, 4, 8)));
-            Assert.Equal(Point3d.Origin, coordTran.midPoint(new Point3d(0, 0, 0), new Point3d(2, 4, 8)));
+            Assert.Equal(new Point3d(1, 2, 4), coordTran.midPoint(new Point3d(0, 0, 0), new Point3d(2, 4, 8)));
             ObjectId box = drawing.Box(0, 0, 0, 10);
             coordTran.NewUcs(box);
             UcsTable ucsTable = (UcsTable)drawing.Database.UcsTableId.GetObject(OpenMode.ForRead);

@@ -17,10 +17,10 @@ namespace Tests
             (ViewportTableRecord)drawing.Document.Editor.ActiveViewportId.GetObject(OpenMode.ForRead);
 
         [Fact]
-        public void MidPointAveragesTwoPointsButGivesTheOriginWhenEitherIsTheOrigin()
+        public void MidPointAveragesTwoPointsTheOriginToo()
         {
             Assert.Equal(new Point3d(3, 2, 1), coordTran.midPoint(new Point3d(2, 2, 0), new Point3d(4, 2, 2)));
-            Assert.Equal(Point3d.Origin, coordTran.midPoint(Point3d.Origin, new Point3d(4, 2, 0)));
+            Assert.Equal(new Point3d(2, 1, 0), coordTran.midPoint(Point3d.Origin, new Point3d(4, 2, 0)));
         }
 
         [Fact]

@@ -35,8 +35,8 @@ namespace coordinatesUtil
                 new TypedValue(RTSHORT, to)
             };
 
-            ResultBuffer rbFrom = new ResultBuffer(tvsFrom);
-            ResultBuffer rbTo = new ResultBuffer(tvsTo);
+            using ResultBuffer rbFrom = new ResultBuffer(tvsFrom);
+            using ResultBuffer rbTo = new ResultBuffer(tvsTo);
             double[] point = new double[3];
 
             // Display flag 0 means the point is transformed as a position, not as a displacement.
@@ -49,12 +49,7 @@ namespace coordinatesUtil
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Point3d midPoint(Point3d p1, Point3d p2)
         {
-            // If either point equals the origin, the result is the origin, not the true midpoint.
-            // For example, (0,0,0) and (4,2,0) give (0,0,0), while (2,2,0) and (4,2,0) give
-            // (3,2,0).
-            if(p1.Equals(Point3d.Origin) || p2.Equals(Point3d.Origin))
-                return Point3d.Origin;
-
+            // For example, (0,0,0) and (4,2,0) give (2,1,0), and (2,2,0) and (4,2,0) give (3,2,0).
             return new Point3d((p1.X + p2.X) * 0.5, (p1.Y + p2.Y) * 0.5, (p1.Z + p2.Z) * 0.5);
         }
 

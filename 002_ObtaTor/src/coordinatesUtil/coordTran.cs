@@ -52,10 +52,10 @@ namespace coordinatesUtil
             double[] result = new double[3];
             // Each system is passed as a resbuf holding a short code (LispDataType.Int16), which
             // is the form acedTrans reads for a coordinate system number.
-            ResultBuffer rbf = new ResultBuffer(
+            using ResultBuffer rbf = new ResultBuffer(
               new TypedValue((int)LispDataType.Int16, from)
             );
-            ResultBuffer rbt = new ResultBuffer(
+            using ResultBuffer rbt = new ResultBuffer(
               new TypedValue((int)LispDataType.Int16, to)
             );
             // The 0 flag means translate as a point, not as a displacement, so the origin shift
@@ -73,13 +73,6 @@ namespace coordinatesUtil
         /// <returns></returns>
         public static Point3d midPoint(Point3d p1, Point3d p2)
         {
-            // The origin (0,0,0) is treated as "no point": if either input equals it exactly, the
-            // origin is returned instead of a midpoint, so a real point at the origin cannot be
-            // averaged.
-            if (p1.Equals(new Point3d()) || p2.Equals(new Point3d()))
-            {
-                return new Point3d();
-            }
             // Example: (0,2,4) and (2,4,8) give (1,3,6).
             return new Point3d((p1.X + p2.X) / 2, (p1.Y + p2.Y) / 2, (p1.Z + p2.Z) / 2);
         }
@@ -323,10 +316,10 @@ namespace coordinatesUtil
         public static bool lineCross(Point3d aa, Point3d bb, Point3d cc, Point3d dd)
         {
             Point3dCollection point3Ds = new Point3dCollection();
-            Line lineab = new Line(aa, bb);
-            Line linecd = new Line(cc, dd);
-            // The lines are temporary and never added to the database; OnBothOperands counts only
-            // points that lie on both segments.
+            using Line lineab = new Line(aa, bb);
+            using Line linecd = new Line(cc, dd);
+            // The lines are temporary and never added to the database, so they are disposed here;
+            // OnBothOperands counts only points that lie on both segments.
             lineab.IntersectWith(linecd, Intersect.OnBothOperands, point3Ds, IntPtr.Zero, IntPtr.Zero);
             if (point3Ds.Count == 0)
             {
@@ -348,7 +341,7 @@ namespace coordinatesUtil
         public static bool RectCross(Point3d aa, Point3d bb, Point3d cc, Point3d dd)
         {
             Point3dCollection pc3d = new Point3dCollection();
-            Polyline polyLineOne = new Polyline();
+            using Polyline polyLineOne = new Polyline();
             // The rectangle is built in the XY plane from the two diagonal corners; Z is dropped.
             polyLineOne.AddVertexAt(0, new Point2d(aa.X, aa.Y), 0, 0, 0);
             polyLineOne.AddVertexAt(1, new Point2d(bb.X, aa.Y), 0, 0, 0);
@@ -356,7 +349,7 @@ namespace coordinatesUtil
             polyLineOne.AddVertexAt(3, new Point2d(aa.X, bb.Y), 0, 0, 0);
             polyLineOne.Closed = true;
 
-            Polyline polyLineTwo = new Polyline();
+            using Polyline polyLineTwo = new Polyline();
             polyLineTwo.AddVertexAt(0, new Point2d(cc.X, cc.Y), 0, 0, 0);
             polyLineTwo.AddVertexAt(1, new Point2d(dd.X, cc.Y), 0, 0, 0);
             polyLineTwo.AddVertexAt(2, new Point2d(dd.X, dd.Y), 0, 0, 0);
@@ -399,13 +392,16 @@ namespace coordinatesUtil
                 foreach (SelectedObject oId in sSet)
                 {
                     ObjectId id = oId.ObjectId;
+                    if (id == annoOid)
+                    {
+                        continue;
+                    }
                     // GetObject without an explicit transaction needs a transaction to be open at
                     // the time this is called.
                     Entity eA = annoOid.GetObject(OpenMode.ForRead) as Entity;
                     Entity eB = id.GetObject(OpenMode.ForRead) as Entity;
                     // The points accumulate over the loop, so the first object that touches the
-                    // annotation ends the search; the annotation itself, if it lies in the window,
-                    // intersects itself and counts as a collision.
+                    // annotation ends the search; the annotation itself is skipped above.
                     eA.IntersectWith(eB, Intersect.OnBothOperands, point3ds, IntPtr.Zero, IntPtr.Zero);
                     if (point3ds.Count > 0)
                     {
