@@ -102,10 +102,15 @@ namespace Tests
         {
             Drawing drawing = new Drawing();
             string saved = Path.Combine(drawing.Folder, "saved.xml"), exported = Path.Combine(drawing.Folder, "exported.xml");
+            string unwritable = Path.Combine(drawing.Folder, "missing", "saved.xml"), message = null;
+            bool openAfterFailure = false;
             using (new Dialogs(
                 form =>
                 {
                     drawing.Remember(Dialogs.FileDialog<SaveFileDialog>(form, "SaveFileDialog"));
+                    // A failed save shows its message and keeps the form open with its values.
+                    Dialogs.Press(form, "importButton");
+                    openAfterFailure = form.Visible;
                     Dialogs.Press(form, "importButton");
                     // The parameter file's element names are hidden strings that do not meet here,
                     // so building it fails before anything is written.
@@ -113,11 +118,15 @@ namespace Tests
                     Assert.Throws<NullReferenceException>(() => Dialogs.Press(form, "cancelButton"));
                     Dialogs.Press(form, "openButton");
                 },
+                form => Dialogs.ChooseFile(drawing.Recalled<SaveFileDialog>(), unwritable),
+                Message(text => message = text),
                 form => Dialogs.ChooseFile(drawing.Recalled<SaveFileDialog>(), saved),
                 form => Dialogs.ChooseFile(drawing.Recalled<SaveFileDialog>(), exported)))
             {
                 new BearingForm().ShowDialog();
             }
+            Assert.True(openAfterFailure);
+            Assert.Equal("保存的主文件存储在源目录之外。", message);
             Assert.Equal("750", XElement.Load(saved).Element("Params").Element("Base").Attribute("HJTZZKW").Value);
             Assert.False(File.Exists(exported));
             Assert.False(File.Exists(StringTable.GetString(19154)));
@@ -126,7 +135,7 @@ namespace Tests
         [Fact]
         public void SupportInputFormOkSavesTempFileAndOpeningLoadsItBack()
         {
-            new Drawing();
+            Drawing drawing = new Drawing();
             using (new Dialogs(form =>
             {
                 Dialogs.Field<NumericUpDown>(form, "nudTopBH2").Value = 1234;
@@ -155,6 +164,14 @@ namespace Tests
             Assert.True(zc0);
             Assert.True(dlDb);
             Assert.True(lengthEnabled);
+
+            // A malformed file is reported and the form still opens.
+            File.WriteAllText("temp_dlc.xml", "<ZCInfo><topBH2>x</topBH2></ZCInfo>");
+            using (new Dialogs(form => Dialogs.Click(form, "btnCANCEL")))
+            {
+                new SupportInputForm().ShowDialog();
+            }
+            Assert.Contains("文件加载失败：", drawing.Output.ToString());
         }
 
         [Fact]

@@ -30,8 +30,8 @@ namespace GALVATRA
             config.Element("Params").Element("Bearing").Add(new XAttribute("MaxHouDu", this.GussetThicknessInput.Value));
             config.Element("Params").Element("Anchor").Add(new XAttribute("X1", this.AnchorOffsetInput.Value));
             config.Element("Params").Element("Bearing").Add(new XAttribute("MaxHDSize", this.ElevationInput.Value));
-            // Only the file write is guarded. A failure shows a message and closes the form, so
-            // the exception never reaches the caller.
+            // Only the file write is guarded. A failure shows a message and keeps the form open
+            // with its values, so the exception never reaches the caller.
             try
             {
                 config.Save(filename);
@@ -39,7 +39,6 @@ namespace GALVATRA
             catch (Exception)
             {
                 System.Windows.Forms.MessageBox.Show("保存的主文件存储在源目录之外。");
-                this.Close();
             }
         }
 

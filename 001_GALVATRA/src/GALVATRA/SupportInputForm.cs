@@ -191,7 +191,13 @@ namespace GALVATRA
         private void SupportInputForm_Load(object sender, EventArgs e)
         {
             string sFilePath = "temp_dlc.xml";
-            LoadXML(sFilePath);
+            try
+            {
+                // LoadXML has shown the failure; the form opens with the values it could read.
+                LoadXML(sFilePath);
+            }
+            catch (System.Exception)
+            { }
         }
 
         private void btnLoadFile_Click(object sender, EventArgs e)
@@ -779,10 +785,12 @@ namespace GALVATRA
             // 
             this.openFileDialog1.FileName = "openFileDialog1";
             this.openFileDialog1.Filter = "XML|*.xml";
+            this.openFileDialog1.RestoreDirectory = true;
             // 
             // saveFileDialog1
             // 
             this.saveFileDialog1.Filter = "XML|*.xml";
+            this.saveFileDialog1.RestoreDirectory = true;
             // 
             // chkDlDb
             // 
