@@ -91,7 +91,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MyBlockJigHandsBackThePointAndOnCancelTheSampleThatWasNotAccepted()
+        public void MyBlockJigHandsBackThePointAndOnCancelTheLastAcceptedOne()
         {
             Drawing drawing = new Drawing();
             ObjectId blockId = drawing.Reference().BlockTableRecord;
@@ -103,7 +103,7 @@ namespace Tests
 
             drawing.Answer("*Cancel*\n");
             Assert.Equal(PromptStatus.Cancel, jig.DragMe(blockId, out picked).Status);
-            Assert.Equal(Point3d.Origin, picked);
+            Assert.Equal(new Point3d(7, 8, 0), picked);
         }
 
         [Fact]

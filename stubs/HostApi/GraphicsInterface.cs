@@ -61,6 +61,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     public class Viewport
     {
         public Matrix3d EyeToWorldTransform => Matrix3d.Identity;
+        public Matrix3d WorldToEyeTransform => Matrix3d.Identity;
 
         public Point2d GetNumPixelsInUnitSquare(Point3d point) => new Point2d(1, 1);
     }

@@ -100,10 +100,10 @@ namespace pt
                         break;
                     }
                     // Post-increment: the loop tests the step number that has just run, then moves
-                    // on while that number is at most 2.
+                    // on while that number is below 2.
                     factorNumber = blockMovingRotating.mCurJigFactorNumber++;
                 }
-                while (factorNumber <= 2);
+                while (factorNumber < 2);
                 // Only an OK status from the last drag counts as acceptance. Any exception yields
                 // false.
                 return promptResult.Status == PromptStatus.OK;

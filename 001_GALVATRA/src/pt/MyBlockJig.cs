@@ -43,17 +43,16 @@ namespace pt
 
             PromptPointResult res = prompts.AcquirePoint(opts);
 
+            // A prompt that did not succeed cancels, and DragMe hands back the last accepted point.
+            if (res.Status != PromptStatus.OK)
+                return SamplerStatus.Cancel;
+
             Point3d pnt = res.Value;
-            // An unchanged point returns NoChange so the preview is not redrawn; this check runs
-            // before the status check, so a cancel at the same point reports NoChange.
+            // An unchanged point returns NoChange so the preview is not redrawn.
             if (pnt == _point)
                 return SamplerStatus.NoChange;
 
-            // The point is stored even when the prompt did not succeed, so DragMe hands back the
-            // last sampled value on cancel.
             _point = pnt;
-            if (res.Status != PromptStatus.OK)
-                return SamplerStatus.Cancel;
 
             return SamplerStatus.OK;
         }

@@ -19,6 +19,10 @@ namespace BlockPositionJig
 			options.UserInputControls = UserInputControls.Accept3dCoordinates | UserInputControls.NoZeroResponseAccepted | UserInputControls.NoNegativeResponseAccepted;
 			options.Message = (string)FeatureFlags.PlbPyKpB1mMrgvIyBN.XgWZTmvmD(1224);
 			PromptPointResult result = prompts.AcquirePoint(options);
+			if (result.Status != PromptStatus.OK)
+			{
+				return SamplerStatus.Cancel;
+			}
 			// Returning NoChange for an unchanged point lets the editor skip a redraw.
 			if (currentPoint == result.Value)
 			{

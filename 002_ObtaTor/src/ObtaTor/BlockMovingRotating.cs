@@ -81,7 +81,7 @@ namespace ObtaTor
 				PromptResult pr;
 				int previousFactorNumber;
 				// Each drag runs one step, then the factor number advances. The loop stops after
-				// the drag that ran with factor 3.
+				// the drag that ran with factor 2.
 				do
 				{
 					pr = ed.Drag(jig);
@@ -95,7 +95,7 @@ namespace ObtaTor
 					previousFactorNumber = jig.mCurJigFactorNumber;
 					jig.mCurJigFactorNumber = previousFactorNumber + 1;
 				}
-				while (previousFactorNumber <= 2);
+				while (previousFactorNumber < 2);
 
 				// The block is placed only when the last drag returned OK. Any exception also
 				// yields false.

@@ -51,24 +51,23 @@ namespace ObtaTor
 
             prp = prompts.AcquirePoint(jppo);
 
+            // Any status other than OK, including a null response, ends the drag as Cancel, and
+            // the caller of DragMe keeps the last accepted point.
+            if (prp.Status != PromptStatus.OK)
+            {
+                return SamplerStatus.Cancel;
+            }
+
             tmpPoint = prp.Value;
 
-            // An unchanged point returns NoChange before the status is read, so the preview is not
-            // redrawn for repeated samples.
+            // An unchanged point returns NoChange, so the preview is not redrawn for repeated
+            // samples.
             if (tmpPoint == _point)
             {
                 return SamplerStatus.NoChange;
             }
 
-            // The point is stored before the status check, so the caller of DragMe also gets the
-            // point from a sample that was not accepted.
             _point = tmpPoint;
-
-            // Any status other than OK, including a null response, ends the drag as Cancel.
-            if (prp.Status != PromptStatus.OK)
-            {
-                return SamplerStatus.Cancel;
-            }
 
             return SamplerStatus.OK;
         }
