@@ -134,7 +134,7 @@ namespace Tests
         [Fact]
         public void MarkerGlyphDrawsADiamondAroundTheLastLocation()
         {
-            ObtaTorLib::R9vtURULHOAOt2KLUS.MarkerGlyph glyph = new ObtaTorLib::R9vtURULHOAOt2KLUS.MarkerGlyph();
+            ObtaTorLib::ObtaTor.MarkerGlyph glyph = new ObtaTorLib::ObtaTor.MarkerGlyph();
             ViewportDraw draw = new ViewportDraw();
             CustomObjectSnapMode.GlyphSize = 3;
             glyph.SetLocation(P(1, 1));

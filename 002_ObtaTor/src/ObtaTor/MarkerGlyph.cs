@@ -3,7 +3,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
 using Viewport = Autodesk.AutoCAD.GraphicsInterface.Viewport;
 
-namespace R9vtURULHOAOt2KLUS
+namespace ObtaTor
 {
     internal partial class MarkerGlyph : Glyph
     {   
@@ -25,22 +25,22 @@ namespace R9vtURULHOAOt2KLUS
         {
             if (!FeatureFlags.PlbPyKpB1mMrgvIyBN.D5A2PqAmI(52))
                 return;
-            object viewport = ((ViewportDraw) draw).Viewport;
-            double glyphSize = (double) CustomObjectSnapMode.GlyphSize;
-            Point2d numPixelsInUnitSquare = ((Viewport)viewport).GetNumPixelsInUnitSquare(location);
+            Viewport viewport = draw.Viewport;
+            double glyphSize = CustomObjectSnapMode.GlyphSize;
+            Point2d numPixelsInUnitSquare = viewport.GetNumPixelsInUnitSquare(location);
             // The glyph size is in pixels; this makes it drawing units.
             glyphSize /= numPixelsInUnitSquare.X;
             // Diamond corners lie glyphSize from the snap point's eye position along ±X and ±Y,
             // then go eye-to-world so the diamond faces the viewer; with size 3 at (10,5,0) and
             // one pixel a unit, eye corners are (13,5), (10,8), (7,5), (10,2).
-            Point3d eye = location.TransformBy(((Viewport)viewport).WorldToEyeTransform);
+            Point3d eye = location.TransformBy(viewport.WorldToEyeTransform);
             Point3d[] point3ds = new Point3d[4];
-            point3ds[0] = new Point3d(eye.X + glyphSize, eye.Y, eye.Z).TransformBy(((Viewport)viewport).EyeToWorldTransform);
-            point3ds[1] = new Point3d(eye.X, eye.Y + glyphSize, eye.Z).TransformBy(((Viewport)viewport).EyeToWorldTransform);
-            point3ds[2] = new Point3d(eye.X - glyphSize, eye.Y, eye.Z).TransformBy(((Viewport)viewport).EyeToWorldTransform);
-            point3ds[3] = new Point3d(eye.X, eye.Y - glyphSize, eye.Z).TransformBy(((Viewport)viewport).EyeToWorldTransform);
-            ((Geometry)((ViewportDraw)draw).Geometry).Polygon(new Point3dCollection(point3ds));
-            ((Geometry)((ViewportDraw)draw).Geometry).Text(point3ds[3], Vector3d.ZAxis, Vector3d.XAxis, glyphSize, 1.0, 0.0, "{Gh|[\0");
+            point3ds[0] = new Point3d(eye.X + glyphSize, eye.Y, eye.Z).TransformBy(viewport.EyeToWorldTransform);
+            point3ds[1] = new Point3d(eye.X, eye.Y + glyphSize, eye.Z).TransformBy(viewport.EyeToWorldTransform);
+            point3ds[2] = new Point3d(eye.X - glyphSize, eye.Y, eye.Z).TransformBy(viewport.EyeToWorldTransform);
+            point3ds[3] = new Point3d(eye.X, eye.Y - glyphSize, eye.Z).TransformBy(viewport.EyeToWorldTransform);
+            draw.Geometry.Polygon(new Point3dCollection(point3ds));
+            draw.Geometry.Text(point3ds[3], Vector3d.ZAxis, Vector3d.XAxis, glyphSize, 1.0, 0.0, "{Gh|[\0");
         }
 
         public MarkerGlyph()
