@@ -3,14 +3,12 @@
 namespace ResourceStrings
 {
     /// <summary>
-    /// GALVATRA's table. GetString, gWVHGZ7Bko and Get are three names of one call; the
-    /// placeholder "{|}s" + id is a valid XML name, a file name, a file-dialog filter and text.
+    /// GALVATRA's table. GetString and Get are two names of one call; the placeholder
+    /// "{|}s" + id is a valid XML name, a file name, a file-dialog filter and text.
     /// </summary>
     public static class StringTable
     {
         public static string GetString(int id) => "{|}s" + id;
-
-        public static string gWVHGZ7Bko(int id) => GetString(id);
 
         public static string Get(int id) => GetString(id);
 
@@ -26,9 +24,9 @@ namespace AboutDialogApp.StringTable
     /// </summary>
     public static class Strings
     {
-        public static string gWVHGZ7Bko(int id) => "s" + id;
+        public static string GetString(int id) => "s" + id;
 
-        public static bool Og6HHjWJ3e(int id) => true;
+        public static bool IsAvailable(int id) => true;
     }
 }
 
@@ -37,10 +35,10 @@ namespace FeatureFlags
     /// <summary>
     /// ObtaTor's table of strings and flags.
     /// </summary>
-    public static class PlbPyKpB1mMrgvIyBN
+    public static class StringTable
     {
-        public static object XgWZTmvmD(int id) => ResourceStrings.StringTable.GetString(id);
+        public static string GetString(int id) => ResourceStrings.StringTable.GetString(id);
 
-        public static bool D5A2PqAmI(int id) => true;
+        public static bool IsAvailable(int id) => true;
     }
 }

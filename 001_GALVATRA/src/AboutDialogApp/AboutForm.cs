@@ -27,9 +27,9 @@ namespace AboutDialogApp {
             InitializeComponent();
             // The caption is built from a format string with the title as its single argument.
             // Title resolution is in AssemblyTitle.
-            Text = String.Format(StringTable.Strings.gWVHGZ7Bko(0), AssemblyTitle);
+            Text = String.Format(StringTable.Strings.GetString(0), AssemblyTitle);
             labelProductName.Text = AssemblyProduct;
-            labelVersion.Text = string.Format(StringTable.Strings.gWVHGZ7Bko(16), AssemblyVersion);
+            labelVersion.Text = string.Format(StringTable.Strings.GetString(16), AssemblyVersion);
             labelCopyright.Text = AssemblyCopyright;
             labelCompanyName.Text = AssemblyCompany;
             textBoxDescription.Text = AssemblyDescription;
@@ -97,7 +97,7 @@ namespace AboutDialogApp {
             // Process.Start with a plain string goes through the shell, so the default handler for
             // that address opens it. If no handler is registered, it throws a Win32Exception, and
             // nothing here catches it.
-            System.Diagnostics.Process.Start(StringTable.Strings.gWVHGZ7Bko(32));
+            System.Diagnostics.Process.Start(StringTable.Strings.GetString(32));
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace AboutDialogApp {
         /// </summary>
         void InitializeComponent() {
             ComponentResourceManager resources;
-            if (!StringTable.Strings.Og6HHjWJ3e(0)) {
+            if (!StringTable.Strings.IsAvailable(0)) {
                 return;
             }
             resources = new ComponentResourceManager(typeof(AboutForm));
@@ -151,7 +151,7 @@ namespace AboutDialogApp {
             AddControlToCell(GetPanelControls(tableLayoutPanel), linkLabel1, 1, 5);
             SetDock(tableLayoutPanel, System.Windows.Forms.DockStyle.Fill);
             SetLocation(tableLayoutPanel, new System.Drawing.Point(9, 8));
-            SetControlName(tableLayoutPanel, StringTable.Strings.gWVHGZ7Bko(86));
+            SetControlName(tableLayoutPanel, StringTable.Strings.GetString(86));
             SetRowCount(tableLayoutPanel, 7);
             AddRowStyle(GetRowStyles(tableLayoutPanel), new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 10F));
             AddRowStyle(GetRowStyles(tableLayoutPanel), new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 10F));
@@ -165,9 +165,9 @@ namespace AboutDialogApp {
             SetTabIndex(tableLayoutPanel, 0);
 
             SetDock(logoPictureBox, System.Windows.Forms.DockStyle.Fill);
-            SetImage(logoPictureBox, (System.Drawing.Image)GetResourceObject(resources, StringTable.Strings.gWVHGZ7Bko(122)));
+            SetImage(logoPictureBox, (System.Drawing.Image)GetResourceObject(resources, StringTable.Strings.GetString(122)));
             SetLocation(logoPictureBox, new System.Drawing.Point(3, 3));
-            SetControlName(logoPictureBox, StringTable.Strings.gWVHGZ7Bko(166));
+            SetControlName(logoPictureBox, StringTable.Strings.GetString(166));
             SetRowSpan2(tableLayoutPanel, logoPictureBox, 7);
             SetSize(logoPictureBox, new System.Drawing.Size(182, 239));
             SetSizeMode(logoPictureBox, System.Windows.Forms.PictureBoxSizeMode.StretchImage);
@@ -178,78 +178,78 @@ namespace AboutDialogApp {
             SetLocation(labelProductName, new System.Drawing.Point(194, 0));
             SetMargin(labelProductName, new System.Windows.Forms.Padding(6, 0, 3, 0));
             SetMaximumSize(labelProductName, new System.Drawing.Size(0, 16));
-            SetControlName(labelProductName, StringTable.Strings.gWVHGZ7Bko(198));
+            SetControlName(labelProductName, StringTable.Strings.GetString(198));
             SetSize(labelProductName, new System.Drawing.Size(373, 16));
             SetTabIndex(labelProductName, 19);
-            SetText(labelProductName, StringTable.Strings.gWVHGZ7Bko(234));
+            SetText(labelProductName, StringTable.Strings.GetString(234));
             SetTextAlign(labelProductName, System.Drawing.ContentAlignment.MiddleLeft);
 
             SetDock(labelVersion, System.Windows.Forms.DockStyle.Fill);
             SetLocation(labelVersion, new System.Drawing.Point(194, 21));
             SetMargin(labelVersion, new System.Windows.Forms.Padding(6, 0, 3, 0));
             SetMaximumSize(labelVersion, new System.Drawing.Size(0, 16));
-            SetControlName(labelVersion, StringTable.Strings.gWVHGZ7Bko(246));
+            SetControlName(labelVersion, StringTable.Strings.GetString(246));
             SetShowHelp2(helpProvider, labelVersion, true);
             SetSize(labelVersion, new System.Drawing.Size(373, 16));
             SetTabIndex(labelVersion, 0);
-            SetText(labelVersion, StringTable.Strings.gWVHGZ7Bko(274));
+            SetText(labelVersion, StringTable.Strings.GetString(274));
             SetTextAlign(labelVersion, System.Drawing.ContentAlignment.MiddleLeft);
 
             SetDock(labelCopyright, System.Windows.Forms.DockStyle.Fill);
             SetLocation(labelCopyright, new System.Drawing.Point(194, 42));
             SetMargin(labelCopyright, new System.Windows.Forms.Padding(6, 0, 3, 0));
             SetMaximumSize(labelCopyright, new System.Drawing.Size(0, 16));
-            SetControlName(labelCopyright, StringTable.Strings.gWVHGZ7Bko(282));
+            SetControlName(labelCopyright, StringTable.Strings.GetString(282));
             SetSize(labelCopyright, new System.Drawing.Size(373, 16));
             SetTabIndex(labelCopyright, 21);
-            SetText(labelCopyright, StringTable.Strings.gWVHGZ7Bko(314));
+            SetText(labelCopyright, StringTable.Strings.GetString(314));
             SetTextAlign(labelCopyright, System.Drawing.ContentAlignment.MiddleLeft);
 
             SetDock(labelCompanyName, System.Windows.Forms.DockStyle.Fill);
             SetLocation(labelCompanyName, new System.Drawing.Point(194, 63));
             SetMargin(labelCompanyName, new System.Windows.Forms.Padding(6, 0, 3, 0));
             SetMaximumSize(labelCompanyName, new System.Drawing.Size(0, 16));
-            SetControlName(labelCompanyName, StringTable.Strings.gWVHGZ7Bko(322));
+            SetControlName(labelCompanyName, StringTable.Strings.GetString(322));
             SetSize(labelCompanyName, new System.Drawing.Size(373, 16));
             SetTabIndex(labelCompanyName, 22);
-            SetText(labelCompanyName, StringTable.Strings.gWVHGZ7Bko(358));
+            SetText(labelCompanyName, StringTable.Strings.GetString(358));
             SetTextAlign(labelCompanyName, System.Drawing.ContentAlignment.MiddleLeft);
 
             SetBackColor(textBoxDescription, GetButtonHighlightColor());
             SetDock(textBoxDescription, System.Windows.Forms.DockStyle.Fill);
-            SetFont(textBoxDescription, new Font(StringTable.Strings.gWVHGZ7Bko(370), 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)134));
+            SetFont(textBoxDescription, new Font(StringTable.Strings.GetString(370), 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)134));
             SetForeColor(textBoxDescription, GetForestGreen());
             SetLocation(textBoxDescription, new System.Drawing.Point(194, 87));
             SetMargin(textBoxDescription, new System.Windows.Forms.Padding(6, 3, 3, 3));
             SetMultiline(textBoxDescription, true);
-            SetControlName(textBoxDescription, StringTable.Strings.gWVHGZ7Bko(378));
+            SetControlName(textBoxDescription, StringTable.Strings.GetString(378));
             SetReadOnly(textBoxDescription, true);
             SetScrollBars(textBoxDescription, System.Windows.Forms.ScrollBars.Both);
             SetSize(textBoxDescription, new System.Drawing.Size(373, 100));
             SetTabIndex(textBoxDescription, 23);
             SetTabStop(textBoxDescription, false);
-            SetText(textBoxDescription, StringTable.Strings.gWVHGZ7Bko(418));
+            SetText(textBoxDescription, StringTable.Strings.GetString(418));
 
             SetAnchor(okButton, System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             SetDialogResult(okButton, System.Windows.Forms.DialogResult.Cancel);
             SetLocation(okButton, new System.Drawing.Point(492, 221));
-            SetControlName(okButton, StringTable.Strings.gWVHGZ7Bko(426));
+            SetControlName(okButton, StringTable.Strings.GetString(426));
             SetSize(okButton, new System.Drawing.Size(75, 21));
             SetTabIndex(okButton, 24);
-            SetText(okButton, StringTable.Strings.gWVHGZ7Bko(446));
+            SetText(okButton, StringTable.Strings.GetString(446));
 
             SetAutoSize(linkLabel1, true);
             SetDock(linkLabel1, System.Windows.Forms.DockStyle.Top);
-            SetFont(linkLabel1, new Font(StringTable.Strings.gWVHGZ7Bko(462), 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)134));
+            SetFont(linkLabel1, new Font(StringTable.Strings.GetString(462), 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)134));
             SetLocation(linkLabel1, new System.Drawing.Point(191, 190));
-            SetControlName(linkLabel1, StringTable.Strings.gWVHGZ7Bko(470));
+            SetControlName(linkLabel1, StringTable.Strings.GetString(470));
             SetSize(linkLabel1, new System.Drawing.Size(376, 21));
             SetTabIndex(linkLabel1, 25);
             SetLinkTabStop(linkLabel1, true);
-            SetText(linkLabel1, StringTable.Strings.gWVHGZ7Bko(494));
+            SetText(linkLabel1, StringTable.Strings.GetString(494));
             AddLinkClickedHandler(linkLabel1, new System.Windows.Forms.LinkLabelLinkClickedEventHandler(linkLabel1_LinkClicked));
 
-            SetHelpNamespace(helpProvider, StringTable.Strings.gWVHGZ7Bko(522));
+            SetHelpNamespace(helpProvider, StringTable.Strings.GetString(522));
 
             SetAcceptButton(this, okButton);
             SetAutoScaleDimensions(this, new System.Drawing.SizeF(6F, 12F));
@@ -259,12 +259,12 @@ namespace AboutDialogApp {
             SetBorderStyle(this, System.Windows.Forms.FormBorderStyle.FixedDialog);
             SetMaximizeBox(this, false);
             SetMinimizeBox(this, false);
-            SetFormName(this, StringTable.Strings.gWVHGZ7Bko(686));
+            SetFormName(this, StringTable.Strings.GetString(686));
             SetPadding(this, new System.Windows.Forms.Padding(9, 8, 9, 8));
             SetShowIcon(this, false);
             SetShowInTaskbar(this, false);
             SetStartPosition(this, System.Windows.Forms.FormStartPosition.CenterParent);
-            SetText(this, StringTable.Strings.gWVHGZ7Bko(706));
+            SetText(this, StringTable.Strings.GetString(706));
             ResumeControlLayout(tableLayoutPanel, false);
             PerformLayout3(tableLayoutPanel);
             EndInitialize(logoPictureBox);

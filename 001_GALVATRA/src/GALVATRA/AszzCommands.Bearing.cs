@@ -23,7 +23,7 @@ namespace GALVATRA
                 ShowModalForm(form);
                 // The settings file must exist before the document is locked or a transaction is
                 // opened, so this return leaves nothing to release.
-                string configPath = ResourceStrings.StringTable.gWVHGZ7Bko(13206);
+                string configPath = ResourceStrings.StringTable.GetString(13206);
                 if (!FileExists(configPath))
                 {
                     return GetNullObjectId();
@@ -37,8 +37,8 @@ namespace GALVATRA
                 // The type attribute picks the shape: boxes with ribs on a match, otherwise a cone
                 // with anchors. Any other value, including a missing one, falls through to the
                 // cone branch.
-                string bearingType = (string)GetAttributeValue(GetAttribute(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13264))));
-                if (AreStringsEqual(bearingType, ResourceStrings.StringTable.gWVHGZ7Bko(13276)))
+                string bearingType = (string)GetAttributeValue(GetAttribute(config, ToXName(ResourceStrings.StringTable.GetString(13264))));
+                if (AreStringsEqual(bearingType, ResourceStrings.StringTable.GetString(13276)))
                 {
                     Transaction transaction = (Transaction)StartTransaction2(GetTransactionManager(document));
                     try
@@ -48,10 +48,10 @@ namespace GALVATRA
                         SetBlockOrigin(block, new Point3d(0.0, 0.0, 0.0));
                         // A fresh GUID makes a clash almost impossible; the check below still
                         // guards against one before the name is set.
-                        string blockName = (string)ConcatStrings(ResourceStrings.StringTable.gWVHGZ7Bko(13284), NewGuid().ToString());
+                        string blockName = (string)ConcatStrings(ResourceStrings.StringTable.GetString(13284), NewGuid().ToString());
                         if (HasSymbol(blockTable, blockName))
                         {
-                            WriteEditorMessage(editor, ResourceStrings.StringTable.gWVHGZ7Bko(13294));
+                            WriteEditorMessage(editor, ResourceStrings.StringTable.GetString(13294));
                             // Returning here skips commit, so disposing the transaction in the
                             // finally block aborts it.
                             return GetNullObjectId();
@@ -62,22 +62,22 @@ namespace GALVATRA
                         // AppendEntity2 has a database-resident owner.
                         RegisterNewObject(transaction, block, true);
 
-                        double offsetZ = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13320))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13328))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13336)))));
+                        double offsetZ = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13320))), ToXName(ResourceStrings.StringTable.GetString(13328))), ToXName(ResourceStrings.StringTable.GetString(13336)))));
                         // This value is parsed but discarded. It still throws on bad input, which
                         // sends control to the catch.
-                        ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13344))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13352))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13360)))));
+                        ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13344))), ToXName(ResourceStrings.StringTable.GetString(13352))), ToXName(ResourceStrings.StringTable.GetString(13360)))));
                         // Parsed as a 16-bit integer, so values above 32767 throw. Zero or one
                         // leaves only the original pieces, because the copy loop starts at index
                         // 1.
-                        int copyCount = ParseInt16(GetAttributeValue(GetAttribute(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13368)))));
-                        double boxLength = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13376))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13384))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13392)))));
-                        double boxWidth = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13400))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13408))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13416)))));
-                        double boxHeight = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13424))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13432))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13440)))));
-                        double offsetY = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13448))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13456))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13464)))));
-                        double ribTopWidth = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13472))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13480))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13488)))));
-                        double ribThickness = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13496))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13504))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13512)))));
-                        double ribSpacing = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13520))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13528))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13536)))));
-                        double ribHeight = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13544))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13552))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13560)))));
+                        int copyCount = ParseInt16(GetAttributeValue(GetAttribute(config, ToXName(ResourceStrings.StringTable.GetString(13368)))));
+                        double boxLength = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13376))), ToXName(ResourceStrings.StringTable.GetString(13384))), ToXName(ResourceStrings.StringTable.GetString(13392)))));
+                        double boxWidth = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13400))), ToXName(ResourceStrings.StringTable.GetString(13408))), ToXName(ResourceStrings.StringTable.GetString(13416)))));
+                        double boxHeight = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13424))), ToXName(ResourceStrings.StringTable.GetString(13432))), ToXName(ResourceStrings.StringTable.GetString(13440)))));
+                        double offsetY = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13448))), ToXName(ResourceStrings.StringTable.GetString(13456))), ToXName(ResourceStrings.StringTable.GetString(13464)))));
+                        double ribTopWidth = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13472))), ToXName(ResourceStrings.StringTable.GetString(13480))), ToXName(ResourceStrings.StringTable.GetString(13488)))));
+                        double ribThickness = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13496))), ToXName(ResourceStrings.StringTable.GetString(13504))), ToXName(ResourceStrings.StringTable.GetString(13512)))));
+                        double ribSpacing = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13520))), ToXName(ResourceStrings.StringTable.GetString(13528))), ToXName(ResourceStrings.StringTable.GetString(13536)))));
+                        double ribHeight = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13544))), ToXName(ResourceStrings.StringTable.GetString(13552))), ToXName(ResourceStrings.StringTable.GetString(13560)))));
 
                         Solid3d box = new Solid3d();
                         CreateSolidBox(box, boxLength, boxWidth, boxHeight);
@@ -158,24 +158,24 @@ namespace GALVATRA
                 }
                 else
                 {
-                    double coneHeight = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13568))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13576))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13584)))));
-                    double coneDiameter = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13592))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13600))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13608)))));
-                    ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13616))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13624))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13632)))));
+                    double coneHeight = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13568))), ToXName(ResourceStrings.StringTable.GetString(13576))), ToXName(ResourceStrings.StringTable.GetString(13584)))));
+                    double coneDiameter = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13592))), ToXName(ResourceStrings.StringTable.GetString(13600))), ToXName(ResourceStrings.StringTable.GetString(13608)))));
+                    ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13616))), ToXName(ResourceStrings.StringTable.GetString(13624))), ToXName(ResourceStrings.StringTable.GetString(13632)))));
                     // The attribute holds a diameter; halving it gives the radius where each cone
                     // is centred.
-                    double placementRadius = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13640))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13648))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13656))))) / 2.0;
-                    double anchorSize = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13664))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13672))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13680)))));
-                    double anchorHeight = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13688))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13696))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13704)))));
-                    double outerDiameter = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13712))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13720))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13728)))));
-                    string mountType = (string)GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13736))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13744))), ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13752))));
-                    int anchorCount = ParseInt16(GetAttributeValue(GetAttribute(config, ToXName(ResourceStrings.StringTable.gWVHGZ7Bko(13764)))));
+                    double placementRadius = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13640))), ToXName(ResourceStrings.StringTable.GetString(13648))), ToXName(ResourceStrings.StringTable.GetString(13656))))) / 2.0;
+                    double anchorSize = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13664))), ToXName(ResourceStrings.StringTable.GetString(13672))), ToXName(ResourceStrings.StringTable.GetString(13680)))));
+                    double anchorHeight = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13688))), ToXName(ResourceStrings.StringTable.GetString(13696))), ToXName(ResourceStrings.StringTable.GetString(13704)))));
+                    double outerDiameter = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13712))), ToXName(ResourceStrings.StringTable.GetString(13720))), ToXName(ResourceStrings.StringTable.GetString(13728)))));
+                    string mountType = (string)GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13736))), ToXName(ResourceStrings.StringTable.GetString(13744))), ToXName(ResourceStrings.StringTable.GetString(13752))));
+                    int anchorCount = ParseInt16(GetAttributeValue(GetAttribute(config, ToXName(ResourceStrings.StringTable.GetString(13764)))));
                     Transaction transaction = (Transaction)StartTransaction2(GetTransactionManager(document));
                     try
                     {
                         BlockTable blockTable = GetDbObject(transaction, GetBlockTableId(database), OpenMode.ForWrite) as BlockTable;
                         BlockTableRecord block = new BlockTableRecord();
                         SetBlockOrigin(block, new Point3d(0.0, 0.0, 0.0));
-                        SetSymbolName(block, ConcatStrings(ResourceStrings.StringTable.gWVHGZ7Bko(13284), NewGuid().ToString()));
+                        SetSymbolName(block, ConcatStrings(ResourceStrings.StringTable.GetString(13284), NewGuid().ToString()));
                         blockId = AddSymbolRecord(blockTable, block);
                         RegisterNewObject(transaction, block, true);
 
@@ -194,7 +194,7 @@ namespace GALVATRA
                         // offsetZ = -200 - 100 + 50 = -250 for the matching type, and -200 for the
                         // other. If r exceeds R, the square root is NaN and the geometry is
                         // invalid.
-                        if (!AreStringsEqual(mountType, ResourceStrings.StringTable.gWVHGZ7Bko(13772)))
+                        if (!AreStringsEqual(mountType, ResourceStrings.StringTable.GetString(13772)))
                         {
                             offsetZ = -SquareRoot(outerDiameter * outerDiameter / 4.0 - placementRadius * placementRadius) / 2.0 - coneTotalHeight / 2.0 + coneTotalHeight / 4.0 + 50.0;
                         }
@@ -247,7 +247,7 @@ namespace GALVATRA
             {
                 // Any failure, including a parse error, a missing element or a geometry error,
                 // becomes one alert and the null id. Work already committed stays in the drawing.
-                ShowAlert(ResourceStrings.StringTable.gWVHGZ7Bko(13784));
+                ShowAlert(ResourceStrings.StringTable.GetString(13784));
                 result = GetNullObjectId();
             }
             return result;

@@ -26,10 +26,10 @@ namespace GALVATRA
                 // A fresh GUID suffix makes the name unique, so the Has check below should not
                 // normally fire; when it does, nothing is committed and the new record is
                 // discarded with the transaction.
-                string bthName = ResourceStrings.StringTable.gWVHGZ7Bko(15678) + Guid.NewGuid().ToString();
+                string bthName = ResourceStrings.StringTable.GetString(15678) + Guid.NewGuid().ToString();
                 if (bt.Has(bthName))
                 {
-                    ed.WriteMessage(ResourceStrings.StringTable.gWVHGZ7Bko(15690));
+                    ed.WriteMessage(ResourceStrings.StringTable.GetString(15690));
                     return ObjectId.Null;
                 }
                 btr.Name = bthName;
@@ -41,7 +41,7 @@ namespace GALVATRA
                 SupportInputForm lscswindow = new SupportInputForm();
                 lscswindow.ShowDialog();
 
-                string xmlPath = ResourceStrings.StringTable.gWVHGZ7Bko(15716);
+                string xmlPath = ResourceStrings.StringTable.GetString(15716);
                 // An empty path from the form keeps the default file location.
                 if (SupportInputForm.strPath != "")
                 {
@@ -59,27 +59,27 @@ namespace GALVATRA
 
                 // Each required element must exist, or Element returns null and reading Value
                 // throws before Commit.
-                double bottomHeight = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15776)).Value);
-                double offsetX = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15784)).Value);
-                double offsetZ = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15794)).Value);
+                double bottomHeight = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.GetString(15776)).Value);
+                double offsetX = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.GetString(15784)).Value);
+                double offsetZ = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.GetString(15794)).Value);
                 // Convert.ToInt16 throws on values outside the Int16 range or non-integer text.
-                int count = Convert.ToInt16(xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15804)).Value);
+                int count = Convert.ToInt16(xmlDoc.Element(ResourceStrings.StringTable.GetString(15804)).Value);
                 // alignEdge is true only for an exact string match; any other text means false.
-                bool alignEdge = xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15812)).Value == ResourceStrings.StringTable.gWVHGZ7Bko(15820);
+                bool alignEdge = xmlDoc.Element(ResourceStrings.StringTable.GetString(15812)).Value == ResourceStrings.StringTable.GetString(15820);
 
-                double bottomDiameter = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15832)).Element(ResourceStrings.StringTable.gWVHGZ7Bko(15842)).Value);
-                double bottomLength = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15854)).Element(ResourceStrings.StringTable.gWVHGZ7Bko(15864)).Value);
-                double bottomWidth = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15876)).Element(ResourceStrings.StringTable.gWVHGZ7Bko(15886)).Value);
-                string bottomShape = xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15898)).Attribute(ResourceStrings.StringTable.gWVHGZ7Bko(15908)).Value;
+                double bottomDiameter = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.GetString(15832)).Element(ResourceStrings.StringTable.GetString(15842)).Value);
+                double bottomLength = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.GetString(15854)).Element(ResourceStrings.StringTable.GetString(15864)).Value);
+                double bottomWidth = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.GetString(15876)).Element(ResourceStrings.StringTable.GetString(15886)).Value);
+                string bottomShape = xmlDoc.Element(ResourceStrings.StringTable.GetString(15898)).Attribute(ResourceStrings.StringTable.GetString(15908)).Value;
 
-                double topDiameter = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15916)).Element(ResourceStrings.StringTable.gWVHGZ7Bko(15926)).Value);
-                double topLength = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15938)).Element(ResourceStrings.StringTable.gWVHGZ7Bko(15948)).Value);
-                double topWidth = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15960)).Element(ResourceStrings.StringTable.gWVHGZ7Bko(15970)).Value);
-                string topShape = xmlDoc.Element(ResourceStrings.StringTable.gWVHGZ7Bko(15982)).Attribute(ResourceStrings.StringTable.gWVHGZ7Bko(15992)).Value;
+                double topDiameter = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.GetString(15916)).Element(ResourceStrings.StringTable.GetString(15926)).Value);
+                double topLength = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.GetString(15938)).Element(ResourceStrings.StringTable.GetString(15948)).Value);
+                double topWidth = Convert.ToDouble(xmlDoc.Element(ResourceStrings.StringTable.GetString(15960)).Element(ResourceStrings.StringTable.GetString(15970)).Value);
+                string topShape = xmlDoc.Element(ResourceStrings.StringTable.GetString(15982)).Attribute(ResourceStrings.StringTable.GetString(15992)).Value;
 
                 double bottomHalfSize = 0;
                 Entity bottomProfile;
-                if (bottomShape == ResourceStrings.StringTable.gWVHGZ7Bko(16000))
+                if (bottomShape == ResourceStrings.StringTable.GetString(16000))
                 {
                     bottomProfile = new Circle(new Point3d(0, 0, bottomHeight), Vector3d.ZAxis, bottomDiameter / 2);
                     bottomHalfSize = bottomDiameter / 2;
@@ -100,7 +100,7 @@ namespace GALVATRA
                 }
 
                 Entity topProfile;
-                if (topShape == ResourceStrings.StringTable.gWVHGZ7Bko(16006))
+                if (topShape == ResourceStrings.StringTable.GetString(16006))
                 {
                     // The top outline lies at Z 0 while the bottom sits at bottomHeight, so the
                     // loft spans bottomHeight in Z.

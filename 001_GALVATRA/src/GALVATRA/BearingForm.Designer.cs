@@ -112,7 +112,7 @@ namespace GALVATRA
             this.mainTabs.Controls.Add(this.inputTab);
             this.mainTabs.Controls.Add(this.outputTab);
             this.mainTabs.Location = new System.Drawing.Point(12, 12);
-            this.mainTabs.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20604);
+            this.mainTabs.Name = ResourceStrings.StringTable.GetString(20604);
             this.mainTabs.SelectedIndex = 0;
             this.mainTabs.Size = new System.Drawing.Size(601, 337);
             this.mainTabs.TabIndex = 0;
@@ -129,30 +129,30 @@ namespace GALVATRA
             this.inputTab.Controls.Add(this.openButton);
             this.inputTab.Controls.Add(this.saveAsButton);
             this.inputTab.Location = new System.Drawing.Point(4, 22);
-            this.inputTab.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20622);
+            this.inputTab.Name = ResourceStrings.StringTable.GetString(20622);
             this.inputTab.Padding = new System.Windows.Forms.Padding(3);
             this.inputTab.Size = new System.Drawing.Size(593, 311);
             this.inputTab.TabIndex = 0;
-            this.inputTab.Text = ResourceStrings.StringTable.gWVHGZ7Bko(20634);
+            this.inputTab.Text = ResourceStrings.StringTable.GetString(20634);
             this.inputTab.UseVisualStyleBackColor = true;
             //
             // exportButton
             //
             this.exportButton.Location = new System.Drawing.Point(58, 253);
-            this.exportButton.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20642);
+            this.exportButton.Name = ResourceStrings.StringTable.GetString(20642);
             this.exportButton.Size = new System.Drawing.Size(77, 26);
             this.exportButton.TabIndex = 13;
-            this.exportButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(20660);
+            this.exportButton.Text = ResourceStrings.StringTable.GetString(20660);
             this.exportButton.UseVisualStyleBackColor = true;
             this.exportButton.Click += new System.EventHandler(this.OnImportClick);
             //
             // importButton
             //
             this.importButton.Location = new System.Drawing.Point(186, 253);
-            this.importButton.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20672);
+            this.importButton.Name = ResourceStrings.StringTable.GetString(20672);
             this.importButton.Size = new System.Drawing.Size(77, 26);
             this.importButton.TabIndex = 12;
-            this.importButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(20694);
+            this.importButton.Text = ResourceStrings.StringTable.GetString(20694);
             this.importButton.UseVisualStyleBackColor = true;
             this.importButton.Click += new System.EventHandler(this.OnSaveDialogOk);
             //
@@ -169,7 +169,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.OffsetCountInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20710);
+            this.OffsetCountInput.Name = ResourceStrings.StringTable.GetString(20710);
             this.OffsetCountInput.Size = new System.Drawing.Size(76, 21);
             this.OffsetCountInput.TabIndex = 11;
             this.OffsetCountInput.Value = new decimal(new int[] {
@@ -182,10 +182,10 @@ namespace GALVATRA
             //
             this.offsetLabel.AutoSize = true;
             this.offsetLabel.Location = new System.Drawing.Point(427, 184);
-            this.offsetLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20734);
+            this.offsetLabel.Name = ResourceStrings.StringTable.GetString(20734);
             this.offsetLabel.Size = new System.Drawing.Size(65, 12);
             this.offsetLabel.TabIndex = 10;
-            this.offsetLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(20750);
+            this.offsetLabel.Text = ResourceStrings.StringTable.GetString(20750);
             //
             // anchorGroup
             //
@@ -194,11 +194,11 @@ namespace GALVATRA
             this.anchorGroup.Controls.Add(this.AnchorOffsetInput);
             this.anchorGroup.Controls.Add(this.anchorUnitLabel);
             this.anchorGroup.Location = new System.Drawing.Point(406, 28);
-            this.anchorGroup.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20764);
+            this.anchorGroup.Name = ResourceStrings.StringTable.GetString(20764);
             this.anchorGroup.Size = new System.Drawing.Size(172, 117);
             this.anchorGroup.TabIndex = 9;
             this.anchorGroup.TabStop = false;
-            this.anchorGroup.Text = ResourceStrings.StringTable.gWVHGZ7Bko(20786);
+            this.anchorGroup.Text = ResourceStrings.StringTable.GetString(20786);
             //
             // ElevationInput
             //
@@ -208,7 +208,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.ElevationInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20794);
+            this.ElevationInput.Name = ResourceStrings.StringTable.GetString(20794);
             this.ElevationInput.Size = new System.Drawing.Size(76, 21);
             this.ElevationInput.TabIndex = 17;
             this.ElevationInput.Value = new decimal(new int[] {
@@ -221,10 +221,10 @@ namespace GALVATRA
             //
             this.anchorLabel.AutoSize = true;
             this.anchorLabel.Location = new System.Drawing.Point(6, 87);
-            this.anchorLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20810);
+            this.anchorLabel.Name = ResourceStrings.StringTable.GetString(20810);
             this.anchorLabel.Size = new System.Drawing.Size(89, 12);
             this.anchorLabel.TabIndex = 16;
-            this.anchorLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(20828);
+            this.anchorLabel.Text = ResourceStrings.StringTable.GetString(20828);
             //
             // AnchorOffsetInput
             //
@@ -234,7 +234,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.AnchorOffsetInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20846);
+            this.AnchorOffsetInput.Name = ResourceStrings.StringTable.GetString(20846);
             this.AnchorOffsetInput.Size = new System.Drawing.Size(76, 21);
             this.AnchorOffsetInput.TabIndex = 10;
             this.AnchorOffsetInput.Value = new decimal(new int[] {
@@ -247,10 +247,10 @@ namespace GALVATRA
             //
             this.anchorUnitLabel.AutoSize = true;
             this.anchorUnitLabel.Location = new System.Drawing.Point(6, 38);
-            this.anchorUnitLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20862);
+            this.anchorUnitLabel.Name = ResourceStrings.StringTable.GetString(20862);
             this.anchorUnitLabel.Size = new System.Drawing.Size(53, 12);
             this.anchorUnitLabel.TabIndex = 9;
-            this.anchorUnitLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(20880);
+            this.anchorUnitLabel.Text = ResourceStrings.StringTable.GetString(20880);
             //
             // boltGroup
             //
@@ -263,11 +263,11 @@ namespace GALVATRA
             this.boltGroup.Controls.Add(this.boltDiameterLabel);
             this.boltGroup.Controls.Add(this.boltSpacingLabel);
             this.boltGroup.Location = new System.Drawing.Point(198, 28);
-            this.boltGroup.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20894);
+            this.boltGroup.Name = ResourceStrings.StringTable.GetString(20894);
             this.boltGroup.Size = new System.Drawing.Size(171, 195);
             this.boltGroup.TabIndex = 8;
             this.boltGroup.TabStop = false;
-            this.boltGroup.Text = ResourceStrings.StringTable.gWVHGZ7Bko(20916);
+            this.boltGroup.Text = ResourceStrings.StringTable.GetString(20916);
             //
             // GussetThicknessInput
             //
@@ -277,7 +277,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.GussetThicknessInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20924);
+            this.GussetThicknessInput.Name = ResourceStrings.StringTable.GetString(20924);
             this.GussetThicknessInput.Size = new System.Drawing.Size(76, 21);
             this.GussetThicknessInput.TabIndex = 13;
             this.GussetThicknessInput.Value = new decimal(new int[] {
@@ -290,10 +290,10 @@ namespace GALVATRA
             //
             this.rotationLabel.AutoSize = true;
             this.rotationLabel.Location = new System.Drawing.Point(6, 163);
-            this.rotationLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20948);
+            this.rotationLabel.Name = ResourceStrings.StringTable.GetString(20948);
             this.rotationLabel.Size = new System.Drawing.Size(47, 12);
             this.rotationLabel.TabIndex = 12;
-            this.rotationLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(20964);
+            this.rotationLabel.Text = ResourceStrings.StringTable.GetString(20964);
             //
             // BearingWidthInput
             //
@@ -303,7 +303,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.BearingWidthInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20976);
+            this.BearingWidthInput.Name = ResourceStrings.StringTable.GetString(20976);
             this.BearingWidthInput.Size = new System.Drawing.Size(76, 21);
             this.BearingWidthInput.TabIndex = 11;
             this.BearingWidthInput.Value = new decimal(new int[] {
@@ -316,10 +316,10 @@ namespace GALVATRA
             //
             this.boltCountLabel.AutoSize = true;
             this.boltCountLabel.Location = new System.Drawing.Point(6, 128);
-            this.boltCountLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(20996);
+            this.boltCountLabel.Name = ResourceStrings.StringTable.GetString(20996);
             this.boltCountLabel.Size = new System.Drawing.Size(77, 12);
             this.boltCountLabel.TabIndex = 10;
-            this.boltCountLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21014);
+            this.boltCountLabel.Text = ResourceStrings.StringTable.GetString(21014);
             //
             // BearingThicknessInput
             //
@@ -329,7 +329,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.BearingThicknessInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21032);
+            this.BearingThicknessInput.Name = ResourceStrings.StringTable.GetString(21032);
             this.BearingThicknessInput.Size = new System.Drawing.Size(76, 21);
             this.BearingThicknessInput.TabIndex = 9;
             this.BearingThicknessInput.Value = new decimal(new int[] {
@@ -346,7 +346,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.BoltSpacingInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21058);
+            this.BoltSpacingInput.Name = ResourceStrings.StringTable.GetString(21058);
             this.BoltSpacingInput.Size = new System.Drawing.Size(76, 21);
             this.BoltSpacingInput.TabIndex = 8;
             this.BoltSpacingInput.Value = new decimal(new int[] {
@@ -359,19 +359,19 @@ namespace GALVATRA
             //
             this.boltDiameterLabel.AutoSize = true;
             this.boltDiameterLabel.Location = new System.Drawing.Point(6, 83);
-            this.boltDiameterLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21078);
+            this.boltDiameterLabel.Name = ResourceStrings.StringTable.GetString(21078);
             this.boltDiameterLabel.Size = new System.Drawing.Size(59, 12);
             this.boltDiameterLabel.TabIndex = 7;
-            this.boltDiameterLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21096);
+            this.boltDiameterLabel.Text = ResourceStrings.StringTable.GetString(21096);
             //
             // boltSpacingLabel
             //
             this.boltSpacingLabel.AutoSize = true;
             this.boltSpacingLabel.Location = new System.Drawing.Point(6, 40);
-            this.boltSpacingLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21110);
+            this.boltSpacingLabel.Name = ResourceStrings.StringTable.GetString(21110);
             this.boltSpacingLabel.Size = new System.Drawing.Size(53, 12);
             this.boltSpacingLabel.TabIndex = 6;
-            this.boltSpacingLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21128);
+            this.boltSpacingLabel.Text = ResourceStrings.StringTable.GetString(21128);
             //
             // weldGroup
             //
@@ -384,11 +384,11 @@ namespace GALVATRA
             this.weldGroup.Controls.Add(this.weldSpacingLabel);
             this.weldGroup.Controls.Add(this.weldCountLabel);
             this.weldGroup.Location = new System.Drawing.Point(22, 28);
-            this.weldGroup.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21142);
+            this.weldGroup.Name = ResourceStrings.StringTable.GetString(21142);
             this.weldGroup.Size = new System.Drawing.Size(157, 195);
             this.weldGroup.TabIndex = 7;
             this.weldGroup.TabStop = false;
-            this.weldGroup.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21164);
+            this.weldGroup.Text = ResourceStrings.StringTable.GetString(21164);
             //
             // PlateWidthInput
             //
@@ -398,7 +398,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.PlateWidthInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21172);
+            this.PlateWidthInput.Name = ResourceStrings.StringTable.GetString(21172);
             this.PlateWidthInput.Size = new System.Drawing.Size(76, 21);
             this.PlateWidthInput.TabIndex = 15;
             this.PlateWidthInput.Value = new decimal(new int[] {
@@ -411,10 +411,10 @@ namespace GALVATRA
             //
             this.weldSizeLabel.AutoSize = true;
             this.weldSizeLabel.Location = new System.Drawing.Point(6, 154);
-            this.weldSizeLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21200);
+            this.weldSizeLabel.Name = ResourceStrings.StringTable.GetString(21200);
             this.weldSizeLabel.Size = new System.Drawing.Size(53, 12);
             this.weldSizeLabel.TabIndex = 14;
-            this.weldSizeLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21218);
+            this.weldSizeLabel.Text = ResourceStrings.StringTable.GetString(21218);
             //
             // HoleDiameterInput
             //
@@ -424,7 +424,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.HoleDiameterInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21232);
+            this.HoleDiameterInput.Name = ResourceStrings.StringTable.GetString(21232);
             this.HoleDiameterInput.Size = new System.Drawing.Size(76, 21);
             this.HoleDiameterInput.TabIndex = 7;
             this.HoleDiameterInput.Value = new decimal(new int[] {
@@ -437,10 +437,10 @@ namespace GALVATRA
             //
             this.weldLengthLabel.AutoSize = true;
             this.weldLengthLabel.Location = new System.Drawing.Point(6, 40);
-            this.weldLengthLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21260);
+            this.weldLengthLabel.Name = ResourceStrings.StringTable.GetString(21260);
             this.weldLengthLabel.Size = new System.Drawing.Size(41, 12);
             this.weldLengthLabel.TabIndex = 6;
-            this.weldLengthLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21278);
+            this.weldLengthLabel.Text = ResourceStrings.StringTable.GetString(21278);
             //
             // AnchorDiameterInput
             //
@@ -450,7 +450,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.AnchorDiameterInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21290);
+            this.AnchorDiameterInput.Name = ResourceStrings.StringTable.GetString(21290);
             this.AnchorDiameterInput.Size = new System.Drawing.Size(76, 21);
             this.AnchorDiameterInput.TabIndex = 5;
             this.AnchorDiameterInput.Value = new decimal(new int[] {
@@ -467,7 +467,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.AnchorLengthInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21316);
+            this.AnchorLengthInput.Name = ResourceStrings.StringTable.GetString(21316);
             this.AnchorLengthInput.Size = new System.Drawing.Size(76, 21);
             this.AnchorLengthInput.TabIndex = 4;
             this.AnchorLengthInput.Value = new decimal(new int[] {
@@ -480,37 +480,37 @@ namespace GALVATRA
             //
             this.weldSpacingLabel.AutoSize = true;
             this.weldSpacingLabel.Location = new System.Drawing.Point(6, 114);
-            this.weldSpacingLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21342);
+            this.weldSpacingLabel.Name = ResourceStrings.StringTable.GetString(21342);
             this.weldSpacingLabel.Size = new System.Drawing.Size(59, 12);
             this.weldSpacingLabel.TabIndex = 2;
-            this.weldSpacingLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21360);
+            this.weldSpacingLabel.Text = ResourceStrings.StringTable.GetString(21360);
             //
             // weldCountLabel
             //
             this.weldCountLabel.AutoSize = true;
             this.weldCountLabel.Location = new System.Drawing.Point(6, 78);
-            this.weldCountLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21374);
+            this.weldCountLabel.Name = ResourceStrings.StringTable.GetString(21374);
             this.weldCountLabel.Size = new System.Drawing.Size(53, 12);
             this.weldCountLabel.TabIndex = 1;
-            this.weldCountLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21392);
+            this.weldCountLabel.Text = ResourceStrings.StringTable.GetString(21392);
             //
             // openButton
             //
             this.openButton.Location = new System.Drawing.Point(445, 253);
-            this.openButton.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21406);
+            this.openButton.Name = ResourceStrings.StringTable.GetString(21406);
             this.openButton.Size = new System.Drawing.Size(77, 26);
             this.openButton.TabIndex = 6;
-            this.openButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21424);
+            this.openButton.Text = ResourceStrings.StringTable.GetString(21424);
             this.openButton.UseVisualStyleBackColor = true;
             this.openButton.Click += new System.EventHandler(this.OnOutputChanged);
             //
             // saveAsButton
             //
             this.saveAsButton.Location = new System.Drawing.Point(325, 253);
-            this.saveAsButton.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21432);
+            this.saveAsButton.Name = ResourceStrings.StringTable.GetString(21432);
             this.saveAsButton.Size = new System.Drawing.Size(77, 26);
             this.saveAsButton.TabIndex = 5;
-            this.saveAsButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21450);
+            this.saveAsButton.Text = ResourceStrings.StringTable.GetString(21450);
             this.saveAsButton.UseVisualStyleBackColor = true;
             this.saveAsButton.Click += new System.EventHandler(this.OnExportClick);
             //
@@ -525,30 +525,30 @@ namespace GALVATRA
             this.outputTab.Controls.Add(this.heightGroup);
             this.outputTab.Controls.Add(this.loadGroup);
             this.outputTab.Location = new System.Drawing.Point(4, 22);
-            this.outputTab.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21458);
+            this.outputTab.Name = ResourceStrings.StringTable.GetString(21458);
             this.outputTab.Padding = new System.Windows.Forms.Padding(3);
             this.outputTab.Size = new System.Drawing.Size(593, 311);
             this.outputTab.TabIndex = 1;
-            this.outputTab.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21470);
+            this.outputTab.Text = ResourceStrings.StringTable.GetString(21470);
             this.outputTab.UseVisualStyleBackColor = true;
             //
             // resetButton
             //
             this.resetButton.Location = new System.Drawing.Point(86, 257);
-            this.resetButton.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21478);
+            this.resetButton.Name = ResourceStrings.StringTable.GetString(21478);
             this.resetButton.Size = new System.Drawing.Size(77, 26);
             this.resetButton.TabIndex = 15;
-            this.resetButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21496);
+            this.resetButton.Text = ResourceStrings.StringTable.GetString(21496);
             this.resetButton.UseVisualStyleBackColor = true;
             this.resetButton.Click += new System.EventHandler(this.OnLoadClick);
             //
             // closeButton
             //
             this.closeButton.Location = new System.Drawing.Point(214, 257);
-            this.closeButton.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21508);
+            this.closeButton.Name = ResourceStrings.StringTable.GetString(21508);
             this.closeButton.Size = new System.Drawing.Size(77, 26);
             this.closeButton.TabIndex = 14;
-            this.closeButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21528);
+            this.closeButton.Text = ResourceStrings.StringTable.GetString(21528);
             this.closeButton.UseVisualStyleBackColor = true;
             this.closeButton.Click += new System.EventHandler(this.OnExportDialogOk);
             //
@@ -557,7 +557,7 @@ namespace GALVATRA
             this.radiusGroup.Controls.Add(this.DesignLoadInput);
             this.radiusGroup.Controls.Add(this.radiusLabel);
             this.radiusGroup.Location = new System.Drawing.Point(405, 157);
-            this.radiusGroup.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21544);
+            this.radiusGroup.Name = ResourceStrings.StringTable.GetString(21544);
             this.radiusGroup.Size = new System.Drawing.Size(145, 76);
             this.radiusGroup.TabIndex = 5;
             this.radiusGroup.TabStop = false;
@@ -575,7 +575,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.DesignLoadInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21566);
+            this.DesignLoadInput.Name = ResourceStrings.StringTable.GetString(21566);
             this.DesignLoadInput.Size = new System.Drawing.Size(76, 21);
             this.DesignLoadInput.TabIndex = 7;
             this.DesignLoadInput.Value = new decimal(new int[] {
@@ -588,28 +588,28 @@ namespace GALVATRA
             //
             this.radiusLabel.AutoSize = true;
             this.radiusLabel.Location = new System.Drawing.Point(0, 30);
-            this.radiusLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21590);
+            this.radiusLabel.Name = ResourceStrings.StringTable.GetString(21590);
             this.radiusLabel.Size = new System.Drawing.Size(65, 12);
             this.radiusLabel.TabIndex = 6;
-            this.radiusLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21608);
+            this.radiusLabel.Text = ResourceStrings.StringTable.GetString(21608);
             //
             // okButton
             //
             this.okButton.Location = new System.Drawing.Point(484, 257);
-            this.okButton.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21622);
+            this.okButton.Name = ResourceStrings.StringTable.GetString(21622);
             this.okButton.Size = new System.Drawing.Size(77, 26);
             this.okButton.TabIndex = 4;
-            this.okButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21646);
+            this.okButton.Text = ResourceStrings.StringTable.GetString(21646);
             this.okButton.UseVisualStyleBackColor = true;
             this.okButton.Click += new System.EventHandler(this.OnInputChanged);
             //
             // cancelButton
             //
             this.cancelButton.Location = new System.Drawing.Point(346, 257);
-            this.cancelButton.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21654);
+            this.cancelButton.Name = ResourceStrings.StringTable.GetString(21654);
             this.cancelButton.Size = new System.Drawing.Size(77, 26);
             this.cancelButton.TabIndex = 3;
-            this.cancelButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21670);
+            this.cancelButton.Text = ResourceStrings.StringTable.GetString(21670);
             this.cancelButton.UseVisualStyleBackColor = true;
             this.cancelButton.Click += new System.EventHandler(this.OnOkClick);
             //
@@ -620,32 +620,32 @@ namespace GALVATRA
             this.baseGroup.Controls.Add(this.LeftWidthInput);
             this.baseGroup.Controls.Add(this.baseWidthLabel);
             this.baseGroup.Location = new System.Drawing.Point(29, 39);
-            this.baseGroup.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21678);
+            this.baseGroup.Name = ResourceStrings.StringTable.GetString(21678);
             this.baseGroup.Size = new System.Drawing.Size(172, 195);
             this.baseGroup.TabIndex = 2;
             this.baseGroup.TabStop = false;
-            this.baseGroup.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21700);
+            this.baseGroup.Text = ResourceStrings.StringTable.GetString(21700);
             //
             // FirstOptionButton
             //
             this.FirstOptionButton.AutoSize = true;
             this.FirstOptionButton.Checked = true;
             this.FirstOptionButton.Location = new System.Drawing.Point(39, 83);
-            this.FirstOptionButton.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21708);
+            this.FirstOptionButton.Name = ResourceStrings.StringTable.GetString(21708);
             this.FirstOptionButton.Size = new System.Drawing.Size(71, 16);
             this.FirstOptionButton.TabIndex = 12;
             this.FirstOptionButton.TabStop = true;
-            this.FirstOptionButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21726);
+            this.FirstOptionButton.Text = ResourceStrings.StringTable.GetString(21726);
             this.FirstOptionButton.UseVisualStyleBackColor = true;
             //
             // SecondOptionButton
             //
             this.SecondOptionButton.AutoSize = true;
             this.SecondOptionButton.Location = new System.Drawing.Point(39, 131);
-            this.SecondOptionButton.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21738);
+            this.SecondOptionButton.Name = ResourceStrings.StringTable.GetString(21738);
             this.SecondOptionButton.Size = new System.Drawing.Size(71, 16);
             this.SecondOptionButton.TabIndex = 11;
-            this.SecondOptionButton.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21756);
+            this.SecondOptionButton.Text = ResourceStrings.StringTable.GetString(21756);
             this.SecondOptionButton.UseVisualStyleBackColor = true;
             //
             // LeftWidthInput
@@ -656,7 +656,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.LeftWidthInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21768);
+            this.LeftWidthInput.Name = ResourceStrings.StringTable.GetString(21768);
             this.LeftWidthInput.Size = new System.Drawing.Size(76, 21);
             this.LeftWidthInput.TabIndex = 10;
             this.LeftWidthInput.Value = new decimal(new int[] {
@@ -669,10 +669,10 @@ namespace GALVATRA
             //
             this.baseWidthLabel.AutoSize = true;
             this.baseWidthLabel.Location = new System.Drawing.Point(6, 38);
-            this.baseWidthLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21784);
+            this.baseWidthLabel.Name = ResourceStrings.StringTable.GetString(21784);
             this.baseWidthLabel.Size = new System.Drawing.Size(53, 12);
             this.baseWidthLabel.TabIndex = 9;
-            this.baseWidthLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21800);
+            this.baseWidthLabel.Text = ResourceStrings.StringTable.GetString(21800);
             //
             // heightGroup
             //
@@ -685,11 +685,11 @@ namespace GALVATRA
             this.heightGroup.Controls.Add(this.depthLabel);
             this.heightGroup.Controls.Add(this.loadLabel);
             this.heightGroup.Location = new System.Drawing.Point(215, 39);
-            this.heightGroup.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21814);
+            this.heightGroup.Name = ResourceStrings.StringTable.GetString(21814);
             this.heightGroup.Size = new System.Drawing.Size(171, 195);
             this.heightGroup.TabIndex = 1;
             this.heightGroup.TabStop = false;
-            this.heightGroup.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21822);
+            this.heightGroup.Text = ResourceStrings.StringTable.GetString(21822);
             //
             // RightWidthInput
             //
@@ -699,7 +699,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.RightWidthInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21830);
+            this.RightWidthInput.Name = ResourceStrings.StringTable.GetString(21830);
             this.RightWidthInput.Size = new System.Drawing.Size(76, 21);
             this.RightWidthInput.TabIndex = 13;
             this.RightWidthInput.Value = new decimal(new int[] {
@@ -712,10 +712,10 @@ namespace GALVATRA
             //
             this.heightLabel.AutoSize = true;
             this.heightLabel.Location = new System.Drawing.Point(6, 160);
-            this.heightLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21858);
+            this.heightLabel.Name = ResourceStrings.StringTable.GetString(21858);
             this.heightLabel.Size = new System.Drawing.Size(53, 12);
             this.heightLabel.TabIndex = 12;
-            this.heightLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21876);
+            this.heightLabel.Text = ResourceStrings.StringTable.GetString(21876);
             //
             // TopHeightInput
             //
@@ -725,7 +725,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.TopHeightInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21890);
+            this.TopHeightInput.Name = ResourceStrings.StringTable.GetString(21890);
             this.TopHeightInput.Size = new System.Drawing.Size(76, 21);
             this.TopHeightInput.TabIndex = 11;
             this.TopHeightInput.Value = new decimal(new int[] {
@@ -738,10 +738,10 @@ namespace GALVATRA
             //
             this.thicknessLabel.AutoSize = true;
             this.thicknessLabel.Location = new System.Drawing.Point(6, 128);
-            this.thicknessLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21918);
+            this.thicknessLabel.Name = ResourceStrings.StringTable.GetString(21918);
             this.thicknessLabel.Size = new System.Drawing.Size(47, 12);
             this.thicknessLabel.TabIndex = 10;
-            this.thicknessLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(21934);
+            this.thicknessLabel.Text = ResourceStrings.StringTable.GetString(21934);
             //
             // BottomHeightInput
             //
@@ -751,7 +751,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.BottomHeightInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21946);
+            this.BottomHeightInput.Name = ResourceStrings.StringTable.GetString(21946);
             this.BottomHeightInput.Size = new System.Drawing.Size(76, 21);
             this.BottomHeightInput.TabIndex = 9;
             this.BottomHeightInput.Value = new decimal(new int[] {
@@ -768,7 +768,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.BaseLengthInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21972);
+            this.BaseLengthInput.Name = ResourceStrings.StringTable.GetString(21972);
             this.BaseLengthInput.Size = new System.Drawing.Size(76, 21);
             this.BaseLengthInput.TabIndex = 8;
             this.BaseLengthInput.Value = new decimal(new int[] {
@@ -781,19 +781,19 @@ namespace GALVATRA
             //
             this.depthLabel.AutoSize = true;
             this.depthLabel.Location = new System.Drawing.Point(3, 83);
-            this.depthLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(21990);
+            this.depthLabel.Name = ResourceStrings.StringTable.GetString(21990);
             this.depthLabel.Size = new System.Drawing.Size(59, 12);
             this.depthLabel.TabIndex = 7;
-            this.depthLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(22006);
+            this.depthLabel.Text = ResourceStrings.StringTable.GetString(22006);
             //
             // loadLabel
             //
             this.loadLabel.AutoSize = true;
             this.loadLabel.Location = new System.Drawing.Point(6, 40);
-            this.loadLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(22020);
+            this.loadLabel.Name = ResourceStrings.StringTable.GetString(22020);
             this.loadLabel.Size = new System.Drawing.Size(53, 12);
             this.loadLabel.TabIndex = 6;
-            this.loadLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(22036);
+            this.loadLabel.Text = ResourceStrings.StringTable.GetString(22036);
             //
             // loadGroup
             //
@@ -802,11 +802,11 @@ namespace GALVATRA
             this.loadGroup.Controls.Add(this.loadFactorLabel);
             this.loadGroup.Controls.Add(this.loadUnitLabel);
             this.loadGroup.Location = new System.Drawing.Point(400, 39);
-            this.loadGroup.Name = ResourceStrings.StringTable.gWVHGZ7Bko(22050);
+            this.loadGroup.Name = ResourceStrings.StringTable.GetString(22050);
             this.loadGroup.Size = new System.Drawing.Size(157, 107);
             this.loadGroup.TabIndex = 0;
             this.loadGroup.TabStop = false;
-            this.loadGroup.Text = ResourceStrings.StringTable.gWVHGZ7Bko(22072);
+            this.loadGroup.Text = ResourceStrings.StringTable.GetString(22072);
             //
             // BaseDepthInput
             //
@@ -816,7 +816,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.BaseDepthInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(22080);
+            this.BaseDepthInput.Name = ResourceStrings.StringTable.GetString(22080);
             this.BaseDepthInput.Size = new System.Drawing.Size(76, 21);
             this.BaseDepthInput.TabIndex = 5;
             this.BaseDepthInput.Value = new decimal(new int[] {
@@ -833,7 +833,7 @@ namespace GALVATRA
             0,
             0,
             0});
-            this.LoadForceInput.Name = ResourceStrings.StringTable.gWVHGZ7Bko(22106);
+            this.LoadForceInput.Name = ResourceStrings.StringTable.GetString(22106);
             this.LoadForceInput.Size = new System.Drawing.Size(76, 21);
             this.LoadForceInput.TabIndex = 4;
             this.LoadForceInput.Value = new decimal(new int[] {
@@ -846,28 +846,28 @@ namespace GALVATRA
             //
             this.loadFactorLabel.AutoSize = true;
             this.loadFactorLabel.Location = new System.Drawing.Point(6, 76);
-            this.loadFactorLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(22132);
+            this.loadFactorLabel.Name = ResourceStrings.StringTable.GetString(22132);
             this.loadFactorLabel.Size = new System.Drawing.Size(59, 12);
             this.loadFactorLabel.TabIndex = 2;
-            this.loadFactorLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(22148);
+            this.loadFactorLabel.Text = ResourceStrings.StringTable.GetString(22148);
             //
             // loadUnitLabel
             //
             this.loadUnitLabel.AutoSize = true;
             this.loadUnitLabel.Location = new System.Drawing.Point(6, 40);
-            this.loadUnitLabel.Name = ResourceStrings.StringTable.gWVHGZ7Bko(22162);
+            this.loadUnitLabel.Name = ResourceStrings.StringTable.GetString(22162);
             this.loadUnitLabel.Size = new System.Drawing.Size(47, 12);
             this.loadUnitLabel.TabIndex = 1;
-            this.loadUnitLabel.Text = ResourceStrings.StringTable.gWVHGZ7Bko(22178);
+            this.loadUnitLabel.Text = ResourceStrings.StringTable.GetString(22178);
             //
             // LoadFileDialog
             //
-            this.LoadFileDialog.FileName = ResourceStrings.StringTable.gWVHGZ7Bko(22190);
-            this.LoadFileDialog.Filter = ResourceStrings.StringTable.gWVHGZ7Bko(22224);
+            this.LoadFileDialog.FileName = ResourceStrings.StringTable.GetString(22190);
+            this.LoadFileDialog.Filter = ResourceStrings.StringTable.GetString(22224);
             //
             // SaveFileDialog
             //
-            this.SaveFileDialog.Filter = ResourceStrings.StringTable.gWVHGZ7Bko(22254);
+            this.SaveFileDialog.Filter = ResourceStrings.StringTable.GetString(22254);
             //
             // BearingForm
             //
@@ -876,8 +876,8 @@ namespace GALVATRA
             this.ClientSize = new System.Drawing.Size(644, 377);
             this.Controls.Add(this.mainTabs);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.Name = ResourceStrings.StringTable.gWVHGZ7Bko(22308);
-            this.Text = ResourceStrings.StringTable.gWVHGZ7Bko(22326);
+            this.Name = ResourceStrings.StringTable.GetString(22308);
+            this.Text = ResourceStrings.StringTable.GetString(22326);
             this.Load += new System.EventHandler(this.OnOpenDefaultClick);
             this.mainTabs.ResumeLayout(false);
             this.inputTab.ResumeLayout(false);

@@ -21,7 +21,7 @@ namespace pt
             // limits.
             jigOptions.UserInputControls = (UserInputControls.NoZeroResponseAccepted |
                 UserInputControls.NoNegativeResponseAccepted | UserInputControls.NoDwgLimitsChecking);
-            jigOptions.Message = StringTable.gWVHGZ7Bko(732);
+            jigOptions.Message = StringTable.GetString(732);
             PromptPointResult pointResult = prompts.AcquirePoint(jigOptions);
             Point3d point3d = pointResult.Value;
             // This is an exact comparison of coordinates, so any tiny move counts as a change.

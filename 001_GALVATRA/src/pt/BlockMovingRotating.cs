@@ -35,7 +35,7 @@ namespace pt
                     {
                         // Cancelling the point prompt ends the whole drag. An unchanged point
                         // returns NoChange, so no redraw follows.
-                        JigPromptPointOptions pointOptions = new JigPromptPointOptions(StringTable.gWVHGZ7Bko(754));
+                        JigPromptPointOptions pointOptions = new JigPromptPointOptions(StringTable.GetString(754));
                         PromptPointResult pointResult = prompts.AcquirePoint(pointOptions);
                         if (pointResult.Status == PromptStatus.Cancel)
                         {
@@ -51,7 +51,7 @@ namespace pt
                     }
                 case 2:
                     {
-                        JigPromptAngleOptions angleOptions = new JigPromptAngleOptions(StringTable.gWVHGZ7Bko(790));
+                        JigPromptAngleOptions angleOptions = new JigPromptAngleOptions(StringTable.GetString(790));
                         // The angle is measured from the block's current insertion point, so the
                         // rubber band starts where step 1 placed it.
                         angleOptions.BasePoint = (this.Entity as BlockReference).Position;

@@ -17,7 +17,7 @@ namespace BlockPositionJig
 			{
 			JigPromptPointOptions options = new JigPromptPointOptions();
 			options.UserInputControls = UserInputControls.Accept3dCoordinates | UserInputControls.NoZeroResponseAccepted | UserInputControls.NoNegativeResponseAccepted;
-			options.Message = (string)FeatureFlags.PlbPyKpB1mMrgvIyBN.XgWZTmvmD(1224);
+			options.Message = FeatureFlags.StringTable.GetString(1224);
 			PromptPointResult result = prompts.AcquirePoint(options);
 			if (result.Status != PromptStatus.OK)
 			{

@@ -23,7 +23,7 @@ namespace ObtaTor
         /// </summary>
         protected override void SubViewportDraw(ViewportDraw draw)
         {
-            if (!FeatureFlags.PlbPyKpB1mMrgvIyBN.D5A2PqAmI(52))
+            if (!FeatureFlags.StringTable.IsAvailable(52))
                 return;
             Viewport viewport = draw.Viewport;
             double glyphSize = CustomObjectSnapMode.GlyphSize;
