@@ -294,7 +294,7 @@ namespace Tests
             drawing.Answer(Placed);
             using (new Dialogs(form => form.Close()))
             {
-                Tool("CreateSupportModel2");
+                Tool("CreateLugSupports");
             }
             BlockReference reference = OnlyReference(drawing);
             // Base plate, two ribs and the pad, four times around the vessel; the rib outline is
@@ -312,7 +312,7 @@ namespace Tests
             Drawing drawing = new Drawing();
             using (new Dialogs(form => Dialogs.Press(form, "btnCancel")))
             {
-                Tool("CreateSupportModel2");
+                Tool("CreateLugSupports");
             }
             Assert.Empty(drawing.ModelSpace());
 
@@ -320,7 +320,7 @@ namespace Tests
             Drawing unmatched = new Drawing();
             using (new Dialogs(form => Dialogs.Press(form, "btnOK")))
             {
-                Assert.Throws<Autodesk.AutoCAD.Runtime.Exception>(() => Tool("CreateSupportModel2"));
+                Assert.Throws<Autodesk.AutoCAD.Runtime.Exception>(() => Tool("CreateLugSupports"));
             }
             Assert.Empty(unmatched.ModelSpace());
             Assert.Single(((BlockTable)unmatched.Database.BlockTableId.GetObject(OpenMode.ForRead)).Cast<ObjectId>());

@@ -26,9 +26,9 @@ namespace Tests
         [InlineData("AsZz")]
         [InlineData("RunBearingCommand")]
         [InlineData("RunSupportPlacement")]
-        [InlineData("RunSupportErase")]
-        [InlineData("RunSupportLayerCheck")]
-        [InlineData("PlacePoint")]
+        [InlineData("RunLugSupportCommand")]
+        [InlineData("RunLoftedSupportCommand")]
+        [InlineData("RunHelixSpringCommand")]
         public void WithoutRegistrationEachBuilderShowsTheRegistrationAndDrawsNothing(string command)
         {
             Drawing drawing = new Drawing();

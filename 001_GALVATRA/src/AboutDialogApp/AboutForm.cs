@@ -160,7 +160,7 @@ namespace AboutDialogApp {
             AddRowStyle(GetRowStyles(tableLayoutPanel), new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 49.76526F));
             AddRowStyle(GetRowStyles(tableLayoutPanel), new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 10.79812F));
             AddRowStyle(GetRowStyles(tableLayoutPanel), new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
-            SetShowHelp2(helpProvider, tableLayoutPanel, true);
+            SetShowHelp(helpProvider, tableLayoutPanel, true);
             SetSize(tableLayoutPanel, new System.Drawing.Size(570, 245));
             SetTabIndex(tableLayoutPanel, 0);
 
@@ -168,7 +168,7 @@ namespace AboutDialogApp {
             SetImage(logoPictureBox, (System.Drawing.Image)GetResourceObject(resources, StringTable.Strings.GetString(122)));
             SetLocation(logoPictureBox, new System.Drawing.Point(3, 3));
             SetControlName(logoPictureBox, StringTable.Strings.GetString(166));
-            SetRowSpan2(tableLayoutPanel, logoPictureBox, 7);
+            SetRowSpan(tableLayoutPanel, logoPictureBox, 7);
             SetSize(logoPictureBox, new System.Drawing.Size(182, 239));
             SetSizeMode(logoPictureBox, System.Windows.Forms.PictureBoxSizeMode.StretchImage);
             SetPictureTabIndex(logoPictureBox, 12);
@@ -189,7 +189,7 @@ namespace AboutDialogApp {
             SetMargin(labelVersion, new System.Windows.Forms.Padding(6, 0, 3, 0));
             SetMaximumSize(labelVersion, new System.Drawing.Size(0, 16));
             SetControlName(labelVersion, StringTable.Strings.GetString(246));
-            SetShowHelp2(helpProvider, labelVersion, true);
+            SetShowHelp(helpProvider, labelVersion, true);
             SetSize(labelVersion, new System.Drawing.Size(373, 16));
             SetTabIndex(labelVersion, 0);
             SetText(labelVersion, StringTable.Strings.GetString(274));
@@ -350,7 +350,7 @@ namespace AboutDialogApp {
         /// <summary>
         /// The flag is stored in the provider per control, so it only affects controls passed here.
         /// </summary>
-        internal static void SetShowHelp2(object provider, object control, bool value) {
+        internal static void SetShowHelp(object provider, object control, bool value) {
             ((System.Windows.Forms.HelpProvider)provider).SetShowHelp((System.Windows.Forms.Control)control, value);
         }
 
@@ -374,7 +374,7 @@ namespace AboutDialogApp {
         /// The row span is set on the panel, not the control. A span of 7 keeps the logo beside
         /// every row, so changing the row count needs this value changed too.
         /// </summary>
-        internal static void SetRowSpan2(object panel, object control, int span) {
+        internal static void SetRowSpan(object panel, object control, int span) {
             ((System.Windows.Forms.TableLayoutPanel)panel).SetRowSpan((System.Windows.Forms.Control)control, span);
         }
 

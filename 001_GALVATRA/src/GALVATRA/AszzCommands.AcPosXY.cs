@@ -15,7 +15,7 @@ namespace GALVATRA
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AcPosXY()
         {
-            Database databa = null;
+            Database database = null;
             Editor editor = null;
             Autodesk.AutoCAD.ApplicationServices.Document doc = null;   //文档类
 
@@ -27,7 +27,7 @@ namespace GALVATRA
 
             // The database, editor and document are all taken from the active document, so the
             // command always acts on the drawing the user is currently in.
-            databa = Application.DocumentManager.MdiActiveDocument.Database;  //数据库Database类就是代表一个DWG文件。
+            database = Application.DocumentManager.MdiActiveDocument.Database;  //数据库Database类就是代表一个DWG文件。
             editor = Application.DocumentManager.MdiActiveDocument.Editor;
             doc = Application.DocumentManager.MdiActiveDocument;
 
@@ -123,7 +123,7 @@ namespace GALVATRA
 
                             // A cancelled point or distance prompt above ends the command before
                             // anything moves.
-                            Transaction blockTranc = databa.TransactionManager.StartTransaction();
+                            Transaction blockTranc = database.TransactionManager.StartTransaction();
                             using (blockTranc)
                             {
                                 SelectionSet blockSelSet = selRes.Value;
@@ -204,7 +204,7 @@ namespace GALVATRA
                                 return;
                             }
 
-                            Transaction blockTranc = databa.TransactionManager.StartTransaction();
+                            Transaction blockTranc = database.TransactionManager.StartTransaction();
                             using (blockTranc)
                             {
                                 SelectionSet blockSelSet = selRes.Value;
@@ -274,7 +274,7 @@ namespace GALVATRA
                                 return;
                             }
 
-                            Transaction blockTranc = databa.TransactionManager.StartTransaction();
+                            Transaction blockTranc = database.TransactionManager.StartTransaction();
                             using (blockTranc)
                             {
                                 SelectionSet blockSelSet = selRes.Value;

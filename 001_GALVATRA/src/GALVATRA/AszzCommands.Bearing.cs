@@ -40,7 +40,7 @@ namespace GALVATRA
                 string bearingType = (string)GetAttributeValue(GetAttribute(config, ToXName(ResourceStrings.StringTable.GetString(13264))));
                 if (AreStringsEqual(bearingType, ResourceStrings.StringTable.GetString(13276)))
                 {
-                    Transaction transaction = (Transaction)StartTransaction2(GetTransactionManager(document));
+                    Transaction transaction = (Transaction)StartTransaction(GetTransactionManager(document));
                     try
                     {
                         BlockTable blockTable = GetDbObject(transaction, GetBlockTableId(database), OpenMode.ForWrite) as BlockTable;
@@ -81,7 +81,7 @@ namespace GALVATRA
 
                         Solid3d box = new Solid3d();
                         CreateSolidBox(box, boxLength, boxWidth, boxHeight);
-                        AppendEntity2(block, box);
+                        AppendEntity(block, box);
                         RegisterNewObject(transaction, box, true);
 
                         Line[] outline = new Line[4];
@@ -115,20 +115,19 @@ namespace GALVATRA
                         DisposeAll(curves);
                         DisposeAll(regions);
                         TransformEntity(rib, CreateDisplacement(new Vector3d(-ribThickness / 2.0, 0.0, 0.0)));
-                        AppendEntity2(block, rib);
+                        AppendEntity(block, rib);
                         // The clone is moved by -ribSpacing to sit at x = -ribSpacing/2, so the
-                        // pair straddles the box centre. Despite the name, this is a translation,
-                        // not a mirror.
-                        Solid3d mirroredRib = CloneObject(rib) as Solid3d;
-                        AppendEntity2(block, mirroredRib);
-                        TransformEntity(mirroredRib, CreateDisplacement(new Vector3d(-ribSpacing, 0.0, 0.0)));
+                        // pair straddles the box centre.
+                        Solid3d secondRib = CloneObject(rib) as Solid3d;
+                        AppendEntity(block, secondRib);
+                        TransformEntity(secondRib, CreateDisplacement(new Vector3d(-ribSpacing, 0.0, 0.0)));
                         // The same offset applies to the box and both ribs, keeping them aligned.
                         // It must happen before the arrays are built, since the copies are taken
                         // from these final positions.
-                        TransformEntity(mirroredRib, CreateDisplacement(new Vector3d(0.0, -offsetY, -offsetZ)));
+                        TransformEntity(secondRib, CreateDisplacement(new Vector3d(0.0, -offsetY, -offsetZ)));
                         TransformEntity(rib, CreateDisplacement(new Vector3d(0.0, -offsetY, -offsetZ)));
                         TransformEntity(box, CreateDisplacement(new Vector3d(0.0, -offsetY, -offsetZ)));
-                        RegisterNewObject(transaction, mirroredRib, true);
+                        RegisterNewObject(transaction, secondRib, true);
                         RegisterNewObject(transaction, rib, true);
 
                         // Each piece is arrayed around the origin through a full turn. Element 0
@@ -136,15 +135,15 @@ namespace GALVATRA
                         // copyCount = 8 the loop adds 7 copies of each piece, 45 degrees apart.
                         Entity[] boxCopies = CopyEntitiesAlongArray(box, new Point3d(0.0, 0.0, 0.0), copyCount, 6.2831853071795862);
                         Entity[] ribCopies = CopyEntitiesAlongArray(rib, new Point3d(0.0, 0.0, 0.0), copyCount, 6.2831853071795862);
-                        Entity[] mirroredRibCopies = CopyEntitiesAlongArray(mirroredRib, new Point3d(0.0, 0.0, 0.0), copyCount, 6.2831853071795862);
+                        Entity[] secondRibCopies = CopyEntitiesAlongArray(secondRib, new Point3d(0.0, 0.0, 0.0), copyCount, 6.2831853071795862);
                         for (int i = 1; i < copyCount; i++)
                         {
-                            AppendEntity2(block, boxCopies[i]);
+                            AppendEntity(block, boxCopies[i]);
                             RegisterNewObject(transaction, boxCopies[i], true);
-                            AppendEntity2(block, ribCopies[i]);
+                            AppendEntity(block, ribCopies[i]);
                             RegisterNewObject(transaction, ribCopies[i], true);
-                            AppendEntity2(block, mirroredRibCopies[i]);
-                            RegisterNewObject(transaction, mirroredRibCopies[i], true);
+                            AppendEntity(block, secondRibCopies[i]);
+                            RegisterNewObject(transaction, secondRibCopies[i], true);
                         }
                         CommitTransaction(transaction);
                     }
@@ -169,7 +168,7 @@ namespace GALVATRA
                     double outerDiameter = ParseDouble(GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13712))), ToXName(ResourceStrings.StringTable.GetString(13720))), ToXName(ResourceStrings.StringTable.GetString(13728)))));
                     string mountType = (string)GetAttributeValue(GetAttribute(GetChildElement(GetChildElement(config, ToXName(ResourceStrings.StringTable.GetString(13736))), ToXName(ResourceStrings.StringTable.GetString(13744))), ToXName(ResourceStrings.StringTable.GetString(13752))));
                     int anchorCount = ParseInt16(GetAttributeValue(GetAttribute(config, ToXName(ResourceStrings.StringTable.GetString(13764)))));
-                    Transaction transaction = (Transaction)StartTransaction2(GetTransactionManager(document));
+                    Transaction transaction = (Transaction)StartTransaction(GetTransactionManager(document));
                     try
                     {
                         BlockTable blockTable = GetDbObject(transaction, GetBlockTableId(database), OpenMode.ForWrite) as BlockTable;
@@ -203,7 +202,7 @@ namespace GALVATRA
                             offsetZ = -SquareRoot(outerDiameter * outerDiameter / 4.0 - placementRadius * placementRadius) / 2.0 - coneTotalHeight / 2.0 + 50.0;
                         }
                         TransformEntity(cone, CreateDisplacement(new Vector3d(-placementRadius, 0.0, offsetZ)));
-                        AppendEntity2(block, cone);
+                        AppendEntity(block, cone);
                         RegisterNewObject(transaction, cone, true);
 
                         Solid3d anchor = new Solid3d();
@@ -215,7 +214,7 @@ namespace GALVATRA
                         // The anchor is centred on the cone's lower end, which is half the total
                         // height below the cone centre.
                         TransformEntity(anchor, CreateDisplacement(new Vector3d(-placementRadius, 0.0, offsetZ - coneTotalHeight / 2.0)));
-                        AppendEntity2(block, anchor);
+                        AppendEntity(block, anchor);
                         RegisterNewObject(transaction, anchor, true);
 
                         // The anchors and cones share anchorCount, so each copy of a cone keeps
@@ -224,9 +223,9 @@ namespace GALVATRA
                         Entity[] coneCopies = CopyEntitiesAlongArray(cone, new Point3d(0.0, 0.0, 0.0), anchorCount, 6.2831853071795862);
                         for (int i = 1; i < anchorCount; i++)
                         {
-                            AppendEntity2(block, anchorCopies[i]);
+                            AppendEntity(block, anchorCopies[i]);
                             RegisterNewObject(transaction, anchorCopies[i], true);
-                            AppendEntity2(block, coneCopies[i]);
+                            AppendEntity(block, coneCopies[i]);
                             RegisterNewObject(transaction, coneCopies[i], true);
                         }
                         CommitTransaction(transaction);

@@ -54,9 +54,9 @@ namespace GALVATRA
                                         extents = entity.GeometricExtents;
                                         // MinPoint of the extents is the lowest corner, so the
                                         // lower face is what lands on the target height.
-                                        Autodesk.AutoCAD.Geometry.Point3d Top = extents.MinPoint;
+                                        Autodesk.AutoCAD.Geometry.Point3d bottom = extents.MinPoint;
                                         double z1 = g_tag.Value.Z;
-                                        double z2 = Top.Z;
+                                        double z2 = bottom.Z;
                                         // Shift needed to bring the lower face to the picked
                                         // height, e.g. picked Z 120, lower face at Z 95, so the
                                         // component moves up by 25.
@@ -89,11 +89,11 @@ namespace GALVATRA
                                 if (entity != null)
                                 {
                                     extents = entity.GeometricExtents;
-                                    Autodesk.AutoCAD.Geometry.Point3d Top = extents.MinPoint;
+                                    Autodesk.AutoCAD.Geometry.Point3d bottom = extents.MinPoint;
                                     // The entered distance is taken as an absolute height, not as
                                     // an offset. A value of 0 puts every lower face at Z 0.
                                     double z1 = DistPrompt.Value;
-                                    double z2 = Top.Z;
+                                    double z2 = bottom.Z;
                                     var z = z1 - z2;
 
                                     Vector3d displacement = new Vector3d(0, 0, z);

@@ -36,7 +36,7 @@ namespace GALVATRA
             cadeTool(new AszzCommands.cadeBlock(CreateSupportModel));
         }
         [CommandMethod("EsZz")]
-        public void RunSupportErase()
+        public void RunLugSupportCommand()
         {
             string machineCode = (string)GetHostObject();
             if (!FileExists(StringTable.Get(13914)))
@@ -55,10 +55,10 @@ namespace GALVATRA
             }
             // Same registration gate as the support placement command; only the tool delegate
             // differs.
-            cadeTool(new AszzCommands.cadeBlock(CreateSupportModel2));
+            cadeTool(new AszzCommands.cadeBlock(CreateLugSupports));
         }
         [CommandMethod("LzcZz")]
-        public void RunSupportLayerCheck()
+        public void RunLoftedSupportCommand()
         {
             string machineCode = (string)GetHostObject();
             if (!FileExists(StringTable.Get(14014)))
@@ -93,7 +93,7 @@ namespace GALVATRA
             }
         }
         [CommandMethod("CEgpt")]
-        public void PlacePoint()
+        public void RunHelixSpringCommand()
         {
             string machineCode = (string)GetHostObject();
             if (!FileExists(StringTable.Get(14114)))
@@ -110,7 +110,7 @@ namespace GALVATRA
                 ShowModalForm(wndReg);
                 return;
             }
-            // The point command runs the helix spring builder through the same registration gate.
+            // CEgpt runs the helix spring builder through the same registration gate.
             cadeTool(new AszzCommands.cadeBlock(BuildHelixSpring));
         }
     }

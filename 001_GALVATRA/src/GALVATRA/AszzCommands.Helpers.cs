@@ -43,7 +43,7 @@ namespace GALVATRA
             return ((Document)document).TransactionManager;
         }
 
-        internal static object StartTransaction2(object transactionManager)
+        internal static object StartTransaction(object transactionManager)
         {
             return ((Autodesk.AutoCAD.DatabaseServices.TransactionManager)transactionManager).StartTransaction();
         }
@@ -144,7 +144,7 @@ namespace GALVATRA
         /// The block record must be open for write; the returned id is valid only once the entity
         /// is also registered with the transaction.
         /// </summary>
-        internal static ObjectId AppendEntity2(object blockRecord, object entity)
+        internal static ObjectId AppendEntity(object blockRecord, object entity)
         {
             return ((BlockTableRecord)blockRecord).AppendEntity((Entity)entity);
         }
@@ -321,7 +321,7 @@ namespace GALVATRA
             return ((SweepOptionsBuilder)builder).ToSweepOptions();
         }
 
-        internal static void CreateSweptSolid2(object solid, object profile, object path, object options)
+        internal static void CreateSweptSolid(object solid, object profile, object path, object options)
         {
             ((Solid3d)solid).CreateSweptSolid((Entity)profile, (Entity)path, (SweepOptions)options);
         }
@@ -502,7 +502,7 @@ namespace GALVATRA
         /// Angles are in radians; the axis is given by a point and a direction in world
         /// coordinates.
         /// </summary>
-        internal static void CreateRevolvedSolid2(object solid, object profile, Point3d axisPoint, Vector3d axisDirection, double angle, double startAngle, object options)
+        internal static void CreateRevolvedSolid(object solid, object profile, Point3d axisPoint, Vector3d axisDirection, double angle, double startAngle, object options)
         {
             ((Solid3d)solid).CreateRevolvedSolid((Entity)profile, axisPoint, axisDirection, angle, startAngle, (RevolveOptions)options);
         }
@@ -583,7 +583,7 @@ namespace GALVATRA
         /// The cross sections need at least two entries; guide curves may be an empty array and the
         /// path curve may be null.
         /// </summary>
-        internal static void CreateLoftedSolid2(object solid, object crossSections, object guideCurves, object pathCurve, object options)
+        internal static void CreateLoftedSolid(object solid, object crossSections, object guideCurves, object pathCurve, object options)
         {
             ((Solid3d)solid).CreateLoftedSolid((Entity[])crossSections, (Entity[])guideCurves, (Entity)pathCurve, (LoftOptions)options);
         }

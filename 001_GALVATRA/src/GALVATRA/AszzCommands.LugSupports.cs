@@ -13,7 +13,7 @@ namespace GALVATRA
 		/// vessel of diameter Dn, and returns its id. It returns ObjectId.Null if the name clashes
 		/// or the dialog gives a count of 0.
 		/// </summary>
-		private ObjectId CreateSupportModel2()
+		private ObjectId CreateLugSupports()
 		{
 			Document acDoc = Application.DocumentManager.MdiActiveDocument;
 			// Held until the method is left, by a return or an exception too.
@@ -538,32 +538,32 @@ namespace GALVATRA
 							// The flat array holds five (x,y,z) triples, and y is always -d/2. The
 							// rib outline lies in the plane y = -d/2; it is extruded by c, then
 							// mirrored across y=0 to make the second rib.
-							double[] Array = new double[15];
+							double[] ribCoordinates = new double[15];
 							for (int j = 1; j <= 13; j += 3)
 							{
-								Array[j] = -0.5 * d;
+								ribCoordinates[j] = -0.5 * d;
 							}
-							Array[0] = 0.5 * H;
+							ribCoordinates[0] = 0.5 * H;
 							bool flag6 = es_type == ResourceStrings.StringTable.GetString(15666);
 							if (flag6)
 							{
-								Array[2] = 0.5 * b + l2;
+								ribCoordinates[2] = 0.5 * b + l2;
 							}
 							else
 							{
-								Array[2] = 0.5 * b + 30.0;
+								ribCoordinates[2] = 0.5 * b + 30.0;
 							}
-							Array[3] = 0.5 * H;
-							Array[5] = 0.5 * b;
-							Array[6] = 0.5 * H - h2;
-							Array[8] = 0.5 * b;
-							Array[9] = 0.5 * H - h2;
-							Array[11] = h - 0.5 * b;
-							Array[12] = 0.5 * H - h2 + l2;
-							Array[14] = h - 0.5 * b;
+							ribCoordinates[3] = 0.5 * H;
+							ribCoordinates[5] = 0.5 * b;
+							ribCoordinates[6] = 0.5 * H - h2;
+							ribCoordinates[8] = 0.5 * b;
+							ribCoordinates[9] = 0.5 * H - h2;
+							ribCoordinates[11] = h - 0.5 * b;
+							ribCoordinates[12] = 0.5 * H - h2 + l2;
+							ribCoordinates[14] = h - 0.5 * b;
 							for (int i = 1; i <= 13; i += 3)
 							{
-								lj_Points.Add(new Point3d(Array[i - 1], Array[i], Array[i + 1]));
+								lj_Points.Add(new Point3d(ribCoordinates[i - 1], ribCoordinates[i], ribCoordinates[i + 1]));
 							}
 							foreach (object obj in lj_Points)
 							{

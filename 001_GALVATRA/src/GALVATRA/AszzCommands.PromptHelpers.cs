@@ -12,178 +12,178 @@ namespace GALVATRA
         /// These helpers take object and cast to the AutoCAD type, so passing the wrong type throws
         /// InvalidCastException at the cast, not at compile time.
         /// </summary>
-        internal static PromptStatus GetSelectionStatus(object o)
+        internal static PromptStatus GetSelectionStatus(object result)
         {
             // Check Status before using Value; the selection value is only meaningful when Status
             // is OK.
-            return ((PromptSelectionResult)o).Status;
+            return ((PromptSelectionResult)result).Status;
         }
 
-        internal static object GetOptionKeywords(object o)
+        internal static object GetOptionKeywords(object options)
         {
-            return ((PromptOptions)o).Keywords;
+            return ((PromptOptions)options).Keywords;
         }
 
-        internal static void AddKeywordEntry(object o, object q, object r, object s)
+        internal static void AddKeywordEntry(object keywords, object globalName, object localName, object displayName)
         {
-            ((KeywordCollection)o).Add((string)q, (string)r, (string)s);
+            ((KeywordCollection)keywords).Add((string)globalName, (string)localName, (string)displayName);
         }
 
-        internal static void SetAppendKeywordsToMessage(object o, bool q)
+        internal static void SetAppendKeywordsToMessage(object options, bool append)
         {
-            ((PromptOptions)o).AppendKeywordsToMessage = q;
+            ((PromptOptions)options).AppendKeywordsToMessage = append;
         }
 
-        internal static object GetDistanceWithOptions(object o, object q)
+        internal static object GetDistanceWithOptions(object editor, object options)
         {
-            return ((Editor)o).GetDistance((PromptDistanceOptions)q);
+            return ((Editor)editor).GetDistance((PromptDistanceOptions)options);
         }
 
-        internal static object GetStringResult(object o)
+        internal static object GetStringResult(object result)
         {
-            return ((PromptResult)o).StringResult;
+            return ((PromptResult)result).StringResult;
         }
 
-        internal static object GetPointWithPrompt(object o, object q)
+        internal static object GetPointWithPrompt(object editor, object message)
         {
-            return ((Editor)o).GetPoint((string)q);
+            return ((Editor)editor).GetPoint((string)message);
         }
 
-        internal static object GetSelectionValue(object o)
+        internal static object GetSelectionValue(object result)
         {
             // Call only after the status check; on cancel or an empty pick there is no usable
             // selection set.
-            return ((PromptSelectionResult)o).Value;
+            return ((PromptSelectionResult)result).Value;
         }
 
-        internal static object GetSelectionObjectIds(object o)
+        internal static object GetSelectionObjectIds(object selectionSet)
         {
-            return ((SelectionSet)o).GetObjectIds();
+            return ((SelectionSet)selectionSet).GetObjectIds();
         }
 
-        internal static object GetDatabaseObject(object o, ObjectId q, OpenMode r, bool s)
+        internal static object GetDatabaseObject(object transaction, ObjectId id, OpenMode mode, bool openErased)
         {
             // The returned object belongs to the given transaction and must not be used after it
             // ends.
-            return ((Transaction)o).GetObject(q, r, s);
+            return ((Transaction)transaction).GetObject(id, mode, openErased);
         }
 
-        internal static bool AreDifferentWrappers(object o, object q)
+        internal static bool AreDifferentWrappers(object first, object second)
         {
             // The casts matter: compared as object, != would test reference identity, while typed
             // as DisposableWrapper the compiler picks that class's own operator overload.
-            return (DisposableWrapper)o != (DisposableWrapper)q;
+            return (DisposableWrapper)first != (DisposableWrapper)second;
         }
 
-        internal static Point3d GetPointResultValue(object o)
+        internal static Point3d GetPointResultValue(object result)
         {
-            return ((PromptPointResult)o).Value;
+            return ((PromptPointResult)result).Value;
         }
 
-        internal static double GetDoubleResultValue(object o)
+        internal static double GetDoubleResultValue(object result)
         {
-            return ((PromptDoubleResult)o).Value;
+            return ((PromptDoubleResult)result).Value;
         }
 
-        internal static double ToDoubleValue(double o)
+        internal static double ToDoubleValue(double value)
         {
             // Converting a double to double returns the same value, e.g. 2.5 stays 2.5.
-            return System.Convert.ToDouble(o);
+            return System.Convert.ToDouble(value);
         }
 
-        internal static object GetEntityWithOptions(object o, object q)
+        internal static object GetEntityWithOptions(object editor, object options)
         {
-            return ((Editor)o).GetEntity((PromptEntityOptions)q);
+            return ((Editor)editor).GetEntity((PromptEntityOptions)options);
         }
 
-        internal static ObjectId GetEntityObjectId(object o)
+        internal static ObjectId GetEntityObjectId(object result)
         {
-            return ((PromptEntityResult)o).ObjectId;
+            return ((PromptEntityResult)result).ObjectId;
         }
 
-        internal static void SetAllowArbitraryInput(object o, bool q)
+        internal static void SetAllowArbitraryInput(object options, bool allow)
         {
-            ((PromptKeywordOptions)o).AllowArbitraryInput = q;
+            ((PromptKeywordOptions)options).AllowArbitraryInput = allow;
         }
 
-        internal static void SetDefaultKeyword(object o, object q)
+        internal static void SetDefaultKeyword(object keywords, object keyword)
         {
-            ((KeywordCollection)o).Default = (string)q;
+            ((KeywordCollection)keywords).Default = (string)keyword;
         }
 
-        internal static void SetAllowNoneKeyword(object o, bool q)
+        internal static void SetAllowNoneKeyword(object options, bool allow)
         {
-            ((PromptKeywordOptions)o).AllowNone = q;
+            ((PromptKeywordOptions)options).AllowNone = allow;
         }
 
-        internal static object GetKeywordSelection(object o, object q)
+        internal static object GetKeywordSelection(object editor, object options)
         {
-            return ((Editor)o).GetKeywords((PromptKeywordOptions)q);
+            return ((Editor)editor).GetKeywords((PromptKeywordOptions)options);
         }
 
         /// <summary>
         /// UseDefaultValue has an effect only if a default value is also set, as SetDefaultDistance
         /// does for distance prompts.
         /// </summary>
-        internal static void SetUseDefaultValue(object o, bool q)
+        internal static void SetUseDefaultValue(object options, bool use)
         {
-            ((PromptNumericalOptions)o).UseDefaultValue = q;
+            ((PromptNumericalOptions)options).UseDefaultValue = use;
         }
 
-        internal static void SetDefaultDistance(object o, double q)
+        internal static void SetDefaultDistance(object options, double distance)
         {
-            ((PromptDistanceOptions)o).DefaultValue = q;
+            ((PromptDistanceOptions)options).DefaultValue = distance;
         }
 
-        internal static object GetPointWithOptions(object o, object q)
+        internal static object GetPointWithOptions(object editor, object options)
         {
-            return ((Editor)o).GetPoint((PromptPointOptions)q);
+            return ((Editor)editor).GetPoint((PromptPointOptions)options);
         }
 
-        internal static object GetDistanceWithPrompt(object o, object q)
+        internal static object GetDistanceWithPrompt(object editor, object message)
         {
-            return ((Editor)o).GetDistance((string)q);
+            return ((Editor)editor).GetDistance((string)message);
         }
 
-        internal static void SetPromptMessage(object o, object q)
+        internal static void SetPromptMessage(object options, object message)
         {
-            ((PromptOptions)o).Message = (string)q;
+            ((PromptOptions)options).Message = (string)message;
         }
 
         /// <summary>
         /// Passing false makes the prompt reject 0 and ask again.
         /// </summary>
-        internal static void SetAllowZero(object o, bool q)
+        internal static void SetAllowZero(object options, bool allow)
         {
-            ((PromptNumericalOptions)o).AllowZero = q;
+            ((PromptNumericalOptions)options).AllowZero = allow;
         }
 
         /// <summary>
         /// Passing false makes the prompt reject values below zero.
         /// </summary>
-        internal static void SetAllowNegative(object o, bool q)
+        internal static void SetAllowNegative(object options, bool allow)
         {
-            ((PromptNumericalOptions)o).AllowNegative = q;
+            ((PromptNumericalOptions)options).AllowNegative = allow;
         }
 
-        internal static void AddKeyword(object o, object q)
+        internal static void AddKeyword(object keywords, object keyword)
         {
-            ((KeywordCollection)o).Add((string)q);
+            ((KeywordCollection)keywords).Add((string)keyword);
         }
 
-        internal static void SetNumericAllowNone(object o, bool q)
+        internal static void SetNumericAllowNone(object options, bool allow)
         {
-            ((PromptNumericalOptions)o).AllowNone = q;
+            ((PromptNumericalOptions)options).AllowNone = allow;
         }
 
-        internal static object GetIntegerWithOptions(object o, object q)
+        internal static object GetIntegerWithOptions(object editor, object options)
         {
-            return ((Editor)o).GetInteger((PromptIntegerOptions)q);
+            return ((Editor)editor).GetInteger((PromptIntegerOptions)options);
         }
 
-        internal static int GetIntegerResultValue(object o)
+        internal static int GetIntegerResultValue(object result)
         {
-            return ((PromptIntegerResult)o).Value;
+            return ((PromptIntegerResult)result).Value;
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace GALVATRA
                 Editor editor = (Editor)GetEditor(document);
                 double coreWidth = 0.0;
                 ObjectId blockId;
-                Transaction transaction = (Transaction)StartTransaction2(GetTransactionManager(document));
+                Transaction transaction = (Transaction)StartTransaction(GetTransactionManager(document));
                 try
                 {
                     BlockTable blockTable = GetDbObject(transaction, GetBlockTableId(database), OpenMode.ForWrite) as BlockTable;
@@ -94,10 +94,10 @@ namespace GALVATRA
                     // the loop instead, so the block gets one plate for each array element.
                     for (int i = 1; i < count; i++)
                     {
-                        AppendEntity2(blockRecord, plates[i]);
+                        AppendEntity(blockRecord, plates[i]);
                         RegisterNewObject(transaction, plates[i], true);
                     }
-                    AppendEntity2(blockRecord, plate);
+                    AppendEntity(blockRecord, plate);
                     RegisterNewObject(transaction, plate, true);
                     // When no member type is set, the block holds only the plates.
                     if (text != null)
@@ -134,10 +134,10 @@ namespace GALVATRA
                             Entity[] angles = CopyEntitiesAlongArray(angle, new Point3d(0.0, 0.0, 0.0), count, 2.0 * Math.PI);
                             for (int i = 1; i < count; i++)
                             {
-                                AppendEntity2(blockRecord, angles[i]);
+                                AppendEntity(blockRecord, angles[i]);
                                 RegisterNewObject(transaction, angles[i], true);
                             }
-                            AppendEntity2(blockRecord, angle);
+                            AppendEntity(blockRecord, angle);
                             RegisterNewObject(transaction, angle, true);
                         }
                         else if (AreStringsEqual(text, ResourceStrings.StringTable.GetString(15032)))
@@ -155,7 +155,7 @@ namespace GALVATRA
                             // the plates.
                             for (int i = 0; i < count; i++)
                             {
-                                AppendEntity2(blockRecord, frustums[i]);
+                                AppendEntity(blockRecord, frustums[i]);
                                 RegisterNewObject(transaction, frustums[i], true);
                             }
                         }
@@ -194,7 +194,7 @@ namespace GALVATRA
                             Entity[] beams = CopyEntitiesAlongArray(beam, new Point3d(0.0, 0.0, 0.0), count, 2.0 * Math.PI);
                             for (int i = 0; i < count; i++)
                             {
-                                AppendEntity2(blockRecord, beams[i]);
+                                AppendEntity(blockRecord, beams[i]);
                                 RegisterNewObject(transaction, beams[i], true);
                             }
                         }

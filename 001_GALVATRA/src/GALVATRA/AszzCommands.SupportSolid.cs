@@ -93,7 +93,7 @@ namespace GALVATRA
 
                     Solid3d acSolBase = new Solid3d();
                     acSolBase.CreateBox(w2, baseW, baseH);
-                    AppendEntity2(acBlkTblRec, acSolBase);
+                    AppendEntity(acBlkTblRec, acSolBase);
                     acTrans.AddNewlyCreatedDBObject(acSolBase, true);
 
                     double offsetY = 0;
@@ -114,7 +114,7 @@ namespace GALVATRA
                     // support on the top face of the base, e.g. baseH 10, h 50, pinR 20 gives z
                     // 40, so the box spans 5 to 75.
                     acSolSup.TransformBy(Matrix3d.Displacement(new Point3d(0, offsetY, h / 2 + baseH / 2 + pinR / 2).GetAsVector()));
-                    AppendEntity2(acBlkTblRec, acSolSup);
+                    AppendEntity(acBlkTblRec, acSolSup);
                     acTrans.AddNewlyCreatedDBObject(acSolSup, true);
 
                     Solid3d[] ar = new Solid3d[6];
@@ -122,7 +122,7 @@ namespace GALVATRA
                     ar[0].CreateBox(blockL, blockW, h + pinR);
                     // Uses the same lift as the support so every pad shares its height range.
                     ar[0].TransformBy(Matrix3d.Displacement(new Point3d(0, 0, h / 2 + baseH / 2 + pinR / 2).GetAsVector()));
-                    AppendEntity2(acBlkTblRec, ar[0]);
+                    AppendEntity(acBlkTblRec, ar[0]);
 
                     // Each clone is made before ar[0] is moved, so every offset is measured from
                     // the centre. Odd counts keep ar[0] on the centre line. Positions run at
@@ -136,7 +136,7 @@ namespace GALVATRA
                             ar[1] = ar[0].Clone() as Solid3d;
                             ar[0].TransformBy(Matrix3d.Displacement(new Point3d(-w2 / 6, 0, 0).GetAsVector()));
                             ar[1].TransformBy(Matrix3d.Displacement(new Point3d(w2 / 6, 0, 0).GetAsVector()));
-                            AppendEntity2(acBlkTblRec, ar[1]);
+                            AppendEntity(acBlkTblRec, ar[1]);
                             acTrans.AddNewlyCreatedDBObject(ar[0], true);
                             acTrans.AddNewlyCreatedDBObject(ar[1], true);
                             break;
@@ -145,8 +145,8 @@ namespace GALVATRA
                             ar[2] = ar[0].Clone() as Solid3d;
                             ar[1].TransformBy(Matrix3d.Displacement(new Point3d(-w2 / 6, 0, 0).GetAsVector()));
                             ar[2].TransformBy(Matrix3d.Displacement(new Point3d(w2 / 6, 0, 0).GetAsVector()));
-                            AppendEntity2(acBlkTblRec, ar[1]);
-                            AppendEntity2(acBlkTblRec, ar[2]);
+                            AppendEntity(acBlkTblRec, ar[1]);
+                            AppendEntity(acBlkTblRec, ar[2]);
                             for (int i = 0; i < 3; i++)
                             {
                                 acTrans.AddNewlyCreatedDBObject(ar[i], true);
@@ -160,9 +160,9 @@ namespace GALVATRA
                             ar[1].TransformBy(Matrix3d.Displacement(new Point3d(w2 / 6, 0, 0).GetAsVector()));
                             ar[2].TransformBy(Matrix3d.Displacement(new Point3d(w2 / 2 - 20, 0, 0).GetAsVector()));
                             ar[3].TransformBy(Matrix3d.Displacement(new Point3d(-w2 / 2 + 20, 0, 0).GetAsVector()));
-                            AppendEntity2(acBlkTblRec, ar[1]);
-                            AppendEntity2(acBlkTblRec, ar[2]);
-                            AppendEntity2(acBlkTblRec, ar[3]);
+                            AppendEntity(acBlkTblRec, ar[1]);
+                            AppendEntity(acBlkTblRec, ar[2]);
+                            AppendEntity(acBlkTblRec, ar[3]);
                             for (int i = 0; i < 4; i++)
                             {
                                 acTrans.AddNewlyCreatedDBObject(ar[i], true);
@@ -177,10 +177,10 @@ namespace GALVATRA
                             ar[1].TransformBy(Matrix3d.Displacement(new Point3d(w2 / 6, 0, 0).GetAsVector()));
                             ar[4].TransformBy(Matrix3d.Displacement(new Point3d(w2 / 2 - 20, 0, 0).GetAsVector()));
                             ar[3].TransformBy(Matrix3d.Displacement(new Point3d(-w2 / 2 + 20, 0, 0).GetAsVector()));
-                            AppendEntity2(acBlkTblRec, ar[1]);
-                            AppendEntity2(acBlkTblRec, ar[2]);
-                            AppendEntity2(acBlkTblRec, ar[3]);
-                            AppendEntity2(acBlkTblRec, ar[4]);
+                            AppendEntity(acBlkTblRec, ar[1]);
+                            AppendEntity(acBlkTblRec, ar[2]);
+                            AppendEntity(acBlkTblRec, ar[3]);
+                            AppendEntity(acBlkTblRec, ar[4]);
                             for (int i = 0; i < 5; i++)
                             {
                                 acTrans.AddNewlyCreatedDBObject(ar[i], true);
@@ -198,11 +198,11 @@ namespace GALVATRA
                             ar[3].TransformBy(Matrix3d.Displacement(new Point3d(-w2 / 2 + 20, 0, 0).GetAsVector()));
                             ar[4].TransformBy(Matrix3d.Displacement(new Point3d(-w2 / 3, 0, 0).GetAsVector()));
                             ar[5].TransformBy(Matrix3d.Displacement(new Point3d(w2 / 3, 0, 0).GetAsVector()));
-                            AppendEntity2(acBlkTblRec, ar[1]);
-                            AppendEntity2(acBlkTblRec, ar[2]);
-                            AppendEntity2(acBlkTblRec, ar[3]);
-                            AppendEntity2(acBlkTblRec, ar[4]);
-                            AppendEntity2(acBlkTblRec, ar[5]);
+                            AppendEntity(acBlkTblRec, ar[1]);
+                            AppendEntity(acBlkTblRec, ar[2]);
+                            AppendEntity(acBlkTblRec, ar[3]);
+                            AppendEntity(acBlkTblRec, ar[4]);
+                            AppendEntity(acBlkTblRec, ar[5]);
                             for (int i = 0; i < 6; i++)
                             {
                                 acTrans.AddNewlyCreatedDBObject(ar[i], true);
@@ -218,7 +218,7 @@ namespace GALVATRA
                     AddPolylineVertex(acPoly1, 2, new Point2d(-pinR - ringT, ringW / 2), 0.0, 0.0, 0.0);
                     AddPolylineVertex(acPoly1, 3, new Point2d(-pinR, ringW / 2), 0.0, 0.0, 0.0);
                     acPoly1.Closed = true;
-                    AppendEntity2(acBlkTblRec, acPoly1);
+                    AppendEntity(acBlkTblRec, acPoly1);
                     acTrans.AddNewlyCreatedDBObject(acPoly1, true);
 
                     Solid3d acSolRing = new Solid3d();
@@ -229,7 +229,7 @@ namespace GALVATRA
                     // Sweeps angle degrees about the Y axis, starting at −π. The profile is erased
                     // after the solid is made from it.
                     acSolRing.CreateRevolvedSolid(acPoly1, new Point3d(0, 0, 0), new Vector3d(0, 1, 0), Math.PI * angle / 180, -Math.PI, rob.ToRevolveOptions());
-                    AppendEntity2(acBlkTblRec, acSolRing);
+                    AppendEntity(acBlkTblRec, acSolRing);
                     acTrans.AddNewlyCreatedDBObject(acSolRing, true);
                     acPoly1.Erase();
                     // Rotating by half the remaining angle centres the swept arc about the

@@ -54,10 +54,10 @@ namespace GALVATRA
                     using (Transaction tr = db.TransactionManager.StartTransaction())
                     {
                         SelectionSet sSet = psr.Value;
-                        ObjectId[] mid = sSet.GetObjectIds();
-                        for (int i = 0; i < mid.Length; i++)
+                        ObjectId[] ids = sSet.GetObjectIds();
+                        for (int i = 0; i < ids.Length; i++)
                         {
-                            ObjectId mId = mid[i];
+                            ObjectId mId = ids[i];
                             entity2 = (Entity)tr.GetObject(mId, OpenMode.ForWrite);
                             // The reference midpoint does not depend on the loop, so every entity
                             // aligns to the same value.
@@ -66,8 +66,8 @@ namespace GALVATRA
                             // The sign follows from subtracting the entity's coordinate from the
                             // reference's, so the entity moves toward the reference. A zero
                             // difference gives a zero displacement.
-                            double x = p1.Y - p2.Y;
-                            Vector3d v = new Vector3d(0d, x, 0d);
+                            double dy = p1.Y - p2.Y;
+                            Vector3d v = new Vector3d(0d, dy, 0d);
                             Matrix3d m3 = Matrix3d.Displacement(v);
                             entity2.TransformBy(m3);
 
@@ -121,17 +121,17 @@ namespace GALVATRA
                     using (Transaction tr = db.TransactionManager.StartTransaction())
                     {
                         SelectionSet sSet = psr.Value;
-                        ObjectId[] mid = sSet.GetObjectIds();
-                        for (int i = 0; i < mid.Length; i++)
+                        ObjectId[] ids = sSet.GetObjectIds();
+                        for (int i = 0; i < ids.Length; i++)
                         {
-                            ObjectId mId = mid[i];
+                            ObjectId mId = ids[i];
                             // The cast throws if a selected object is not an Entity, which ends
                             // the transaction before Commit, so none of the moves are kept.
                             entity2 = (Entity)tr.GetObject(mId, OpenMode.ForWrite);
                             Point3d p1 = GetMiddlePoint((Entity)tr.GetObject(entity1.ObjectId, OpenMode.ForRead));
                             Point3d p2 = GetMiddlePoint(entity2);
-                            double x = p1.Z - p2.Z;
-                            Vector3d v = new Vector3d(0d, 0d, x);
+                            double dz = p1.Z - p2.Z;
+                            Vector3d v = new Vector3d(0d, 0d, dz);
                             Matrix3d m3 = Matrix3d.Displacement(v);
                             entity2.TransformBy(m3);
 

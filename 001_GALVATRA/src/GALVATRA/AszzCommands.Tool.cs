@@ -23,12 +23,12 @@ namespace GALVATRA
             Document document = (Document)GetActiveDocument(GetDocumentManager());
             DocumentLock documentLock = (DocumentLock)LockDocumentOf(document);
             Database database = (Database)GetDatabase(document);
-            Transaction transaction = (Transaction)StartTransaction2(GetTransactionManager(document));
+            Transaction transaction = (Transaction)StartTransaction(GetTransactionManager(document));
             try
             {
                 BlockTableRecord space = GetDbObject(transaction, GetCurrentSpaceId(database), OpenMode.ForWrite) as BlockTableRecord;
                 BlockReference reference = new BlockReference(GetOriginPoint(), blockId);
-                AppendEntity2(space, reference);
+                AppendEntity(space, reference);
                 RegisterNewObject(transaction, reference, true);
                 // Disposing the transaction without a commit takes the reference away again.
                 if (pt.BlockMovingRotating.Jig(reference))

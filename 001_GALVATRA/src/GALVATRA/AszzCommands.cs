@@ -101,30 +101,31 @@ namespace GALVATRA
         /// <summary>
         /// 绕Z轴环形复制元素
         /// </summary>
-        /// <param name="o">被复制的元素</param>
-        /// <param name="q">旋转中心</param>
-        /// <param name="r">返回数组的长度</param>
-        /// <param name="s">总旋转角度</param>
+        /// <param name="entity">被复制的元素</param>
+        /// <param name="center">旋转中心</param>
+        /// <param name="count">返回数组的长度</param>
+        /// <param name="totalAngle">总旋转角度</param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Entity[] CopyEntitiesAlongArray(Entity o, Point3d q, int r, double s)
+        private Entity[] CopyEntitiesAlongArray(Entity entity, Point3d center, int count, double totalAngle)
         {
-            Entity[] t;
-            int u;
-            Matrix3d v;
-            // r is the total count including the original, so r-1 rotated copies are made.
-            t = new Entity[r];
-            // The original entity itself fills slot 0, so callers must not add it again; r must be
-            // at least 1 or this index throws.
-            t[0] = o;  //首元素为该元素本身
-            for (u = 1; u < r; u++)
+            Entity[] copies;
+            int i;
+            Matrix3d rotation;
+            // count is the total including the original, so count-1 rotated copies are made.
+            copies = new Entity[count];
+            // The original entity itself fills slot 0, so callers must not add it again; count
+            // must be at least 1 or this index throws.
+            copies[0] = entity;  //首元素为该元素本身
+            for (i = 1; i < count; i++)
             {
-                // Step angle is s*u/r, so copies never reach the full angle s: with r=4 and s=2π
-                // the angles are 0, 90, 180 and 270 degrees, which avoids a duplicate at 360.
-                v = CreateRotationMatrix(s * u / r, GetZAxisVector(), q);    //绕过q点的Z轴旋转
-                t[u] = (Entity)CopyTransformed(o, v); //旋转后的复制单元
+                // Step angle is totalAngle*i/count, so copies never reach the full angle: with
+                // count=4 and a full turn the angles are 0, 90, 180 and 270 degrees, which avoids
+                // a duplicate at 360.
+                rotation = CreateRotationMatrix(totalAngle * i / count, GetZAxisVector(), center);    //绕过center点的Z轴旋转
+                copies[i] = (Entity)CopyTransformed(entity, rotation); //旋转后的复制单元
             }
-            return t;
+            return copies;
         }
         #endregion
     }

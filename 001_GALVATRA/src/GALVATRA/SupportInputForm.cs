@@ -80,7 +80,7 @@ namespace GALVATRA
         /// Element and attribute names here must match those read in LoadXML, or earlier files stop
         /// loading.
         /// </summary>
-        private void saveXml(string o)
+        private void saveXml(string path)
         {
             XElement xe = new XElement("ZCInfo",
                         new XElement("zc0", new XElement("zcJl"),
@@ -123,7 +123,7 @@ namespace GALVATRA
 
             try
             {
-                xe.Save(o);
+                xe.Save(path);
             }
             catch (System.Exception)
             {
@@ -133,13 +133,13 @@ namespace GALVATRA
             }
         }
 
-        private void LoadXML(string o)
+        private void LoadXML(string path)
         {
             try
             {
                 // A missing file is not an error: the controls keep their designer defaults (for
                 // example 100, 200 and 150 in each option group).
-                if (!File.Exists(o)) return;
+                if (!File.Exists(path)) return;
 
                 XElement xe;
                 XmlReaderSettings settings = new XmlReaderSettings();
@@ -147,7 +147,7 @@ namespace GALVATRA
                 // reports like any other load failure.
                 settings.DtdProcessing = DtdProcessing.Prohibit;
                 settings.XmlResolver = null;
-                using (XmlReader reader = XmlReader.Create(o, settings))
+                using (XmlReader reader = XmlReader.Create(path, settings))
                 {
                     xe = XElement.Load(reader);
                 }

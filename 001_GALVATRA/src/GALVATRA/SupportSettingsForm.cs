@@ -68,7 +68,7 @@ namespace GALVATRA
 			InitializeComponent();
 		}
 
-		private void btnCancel_Click(object o, EventArgs q)
+		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			// Zero marks cancellation; the calling command should test this, since a confirmed
 			// quantity is always between 2 and 10.
@@ -76,7 +76,7 @@ namespace GALVATRA
 			Close();
 		}
 
-		private void btnOK_Click(object o, EventArgs q)
+		private void btnOK_Click(object sender, EventArgs e)
 		{
 			NominalDiameter = Convert.ToDouble(nudDiameter.Value);
 			// The spinner bounds (2–10) keep the value inside Int16, so the conversion cannot
