@@ -61,7 +61,7 @@ namespace AboutDialogApp {
 
         public string AssemblyDescription {
             get {
-                object[] attributes = (object[])Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyDescriptionAttribute), false);
+                object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyDescriptionAttribute), false);
                 // A missing attribute yields an empty string rather than null, so the label shows
                 // blank instead of failing. Only the first attribute found is used.
                 if (attributes.Length == 0) return "";
@@ -71,7 +71,7 @@ namespace AboutDialogApp {
 
         public string AssemblyProduct {
             get {
-                object[] attributes = (object[])Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false);
+                object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false);
                 if (attributes.Length == 0) return "";
                 return ((AssemblyProductAttribute)attributes[0]).Product;
             }
@@ -79,7 +79,7 @@ namespace AboutDialogApp {
 
         public string AssemblyCopyright {
             get {
-                object[] attributes = (object[])Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
+                object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
                 if (attributes.Length == 0) return "";
                 return ((AssemblyCopyrightAttribute)attributes[0]).Copyright;
             }
@@ -87,7 +87,7 @@ namespace AboutDialogApp {
 
         public string AssemblyCompany {
             get {
-                object[] attributes = (object[])Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCompanyAttribute), false);
+                object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCompanyAttribute), false);
                 if (attributes.Length == 0) return "";
                 return ((AssemblyCompanyAttribute)attributes[0]).Company;
             }

@@ -38,7 +38,6 @@ namespace GALVATRA
             // write and changed in its database.
             using (DocumentLock docLock = doc.LockDocument())
             {
-                new DBObjectCollection();
                 PromptKeywordOptions pKey = new PromptKeywordOptions("");
                 // Typed text that is not one of the three keywords matches no branch below, and
                 // the command ends without changes.
@@ -55,11 +54,9 @@ namespace GALVATRA
                 // same select, pick and move pattern.
                 if (pkeyRes.StringResult == "TStep")
                 {
-                    new DBObjectCollection();
                     Entity blockEntity = null;
                     editor.WriteMessage("\n请选择要隔化的块/n");
 
-                    PromptSelectionOptions pSelectOpt = new PromptSelectionOptions();
                     PromptSelectionResult selRes = editor.GetSelection();
                     if (selRes.Status == PromptStatus.OK)
                     {
@@ -166,11 +163,9 @@ namespace GALVATRA
 
                 else if (pkeyRes.StringResult == "SStep")
                 {
-                    new DBObjectCollection();
                     Entity blockEntity = null;
                     editor.WriteMessage("\n请选择要拆分的和参笛");
 
-                    PromptSelectionOptions pSelectOpt = new PromptSelectionOptions();
                     PromptSelectionResult selRes = editor.GetSelection();
                     if (selRes.Status == PromptStatus.OK)
                     {
@@ -232,11 +227,9 @@ namespace GALVATRA
 
                 else if (pkeyRes.StringResult == "QStep")
                 {
-                    new DBObjectCollection();
                     Entity blockEntity = null;
                     editor.WriteMessage("\n请选择要拆分的和参块");
 
-                    PromptSelectionOptions pSelectOpt = new PromptSelectionOptions();
                     PromptSelectionResult selRes = editor.GetSelection();
                     if (selRes.Status == PromptStatus.OK)
                     {

@@ -19,7 +19,6 @@ namespace GALVATRA
             Database db = Application.DocumentManager.MdiActiveDocument.Database;
             Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
             Document mdi = Application.DocumentManager.MdiActiveDocument;
-            DBObjectCollection collection = new DBObjectCollection();
             Point3d position = new Point3d(0, 0, 0);
             // The point prompt runs under its own document lock, and the lock is released before
             // the selection step takes a second one.
@@ -46,13 +45,11 @@ namespace GALVATRA
                     docLock.Dispose();
                 }
             }
-            collection = new DBObjectCollection();
             DocumentLock docLock2 = mdi.LockDocument();
             try
             {
                 Entity ent = null;
                 ed.WriteMessage("\n请选择腋屏");
-                PromptSelectionOptions options = new PromptSelectionOptions();
                 PromptSelectionResult selected = ed.GetSelection();
                 if (selected.Status == PromptStatus.OK)
                 {
@@ -120,11 +117,9 @@ namespace GALVATRA
             Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
             Document mdi = Application.DocumentManager.MdiActiveDocument;
             Point3d position = new Point3d(0, 0, 0);
-            DBObjectCollection collection = new DBObjectCollection();
             double dis = 0;
             Entity ent = null;
             ed.WriteMessage("\n请选择钢支座中间滑移板");
-            PromptSelectionOptions options = new PromptSelectionOptions();
             PromptSelectionResult selected = ed.GetSelection();
             if (selected.Status != PromptStatus.OK)
             {

@@ -133,9 +133,9 @@ namespace GALVATRA
                         // Each piece is arrayed around the origin through a full turn. Element 0
                         // is taken to be the original and is skipped in the loop, so with
                         // copyCount = 8 the loop adds 7 copies of each piece, 45 degrees apart.
-                        Entity[] boxCopies = CopyEntitiesAlongArray(box, new Point3d(0.0, 0.0, 0.0), copyCount, 6.2831853071795862);
-                        Entity[] ribCopies = CopyEntitiesAlongArray(rib, new Point3d(0.0, 0.0, 0.0), copyCount, 6.2831853071795862);
-                        Entity[] secondRibCopies = CopyEntitiesAlongArray(secondRib, new Point3d(0.0, 0.0, 0.0), copyCount, 6.2831853071795862);
+                        Entity[] boxCopies = CopyEntitiesAlongArray(box, new Point3d(0.0, 0.0, 0.0), copyCount, 2.0 * Math.PI);
+                        Entity[] ribCopies = CopyEntitiesAlongArray(rib, new Point3d(0.0, 0.0, 0.0), copyCount, 2.0 * Math.PI);
+                        Entity[] secondRibCopies = CopyEntitiesAlongArray(secondRib, new Point3d(0.0, 0.0, 0.0), copyCount, 2.0 * Math.PI);
                         for (int i = 1; i < copyCount; i++)
                         {
                             AppendEntity(block, boxCopies[i]);
@@ -210,7 +210,7 @@ namespace GALVATRA
                         // The anchor is rotated 45 degrees about Z at the origin before it is
                         // moved. It must turn about its own centre, so the rotation has to come
                         // first.
-                        TransformEntity(anchor, CreateRotationMatrix(0.7853981633974483, GetZAxisVector(), new Point3d(0.0, 0.0, 0.0)));
+                        TransformEntity(anchor, CreateRotationMatrix(Math.PI / 4.0, GetZAxisVector(), new Point3d(0.0, 0.0, 0.0)));
                         // The anchor is centred on the cone's lower end, which is half the total
                         // height below the cone centre.
                         TransformEntity(anchor, CreateDisplacement(new Vector3d(-placementRadius, 0.0, offsetZ - coneTotalHeight / 2.0)));
@@ -219,8 +219,8 @@ namespace GALVATRA
 
                         // The anchors and cones share anchorCount, so each copy of a cone keeps
                         // its anchor.
-                        Entity[] anchorCopies = CopyEntitiesAlongArray(anchor, new Point3d(0.0, 0.0, 0.0), anchorCount, 6.2831853071795862);
-                        Entity[] coneCopies = CopyEntitiesAlongArray(cone, new Point3d(0.0, 0.0, 0.0), anchorCount, 6.2831853071795862);
+                        Entity[] anchorCopies = CopyEntitiesAlongArray(anchor, new Point3d(0.0, 0.0, 0.0), anchorCount, 2.0 * Math.PI);
+                        Entity[] coneCopies = CopyEntitiesAlongArray(cone, new Point3d(0.0, 0.0, 0.0), anchorCount, 2.0 * Math.PI);
                         for (int i = 1; i < anchorCount; i++)
                         {
                             AppendEntity(block, anchorCopies[i]);

@@ -52,10 +52,10 @@ namespace GALVATRA {
 
                 // Everything after this point works on the active document, which is locked here
                 // for the writes below until this block is left, by a return or an exception too.
-                Document doc = (Document)AcTcMgd.DocumentManager.MdiActiveDocument;
+                Document doc = AcTcMgd.DocumentManager.MdiActiveDocument;
                 using DocumentLock docLock = doc.LockDocument();
-                Database dbx = (Database)doc.Database;
-                Editor ed = (Editor)doc.Editor;
+                Database dbx = doc.Database;
+                Editor ed = doc.Editor;
                 using (Transaction trans = dbx.TransactionManager.StartTransaction()) {
                     BlockTable blktb = trans.GetObject(dbx.BlockTableId, OpenMode.ForWrite) as BlockTable;
                     BlockTableRecord acBlkTblRec = new BlockTableRecord();                  
@@ -113,11 +113,10 @@ namespace GALVATRA {
                     cankaoHelix2.Height = dafangHeight;
                     cankaoHelix2.Turns = cankaoHeight / 360;
                     cankaoHelix2.CreateHelix();
-                    Helix pHelix2 = new Helix();
                     // The clone is taken before the lift, so pHelix2 stays at z = 0. The rung
                     // line, the second dafang sweep and the gshdJ/gshdW end point all rely on that
                     // unlifted path.
-                    pHelix2 = cankaoHelix2.Clone() as Helix;
+                    Helix pHelix2 = cankaoHelix2.Clone() as Helix;
                     cankaoHelix2.TransformBy(Matrix3d.Displacement(new Vector3d(0, 0, guandaofenliuKuandu * 0.618)));
 
                     Circle cankaoCircle = new Circle(new Point3d(0, 0, 0), new Vector3d(0, 0, 1), guandaoshengduGao / 2);
@@ -211,8 +210,7 @@ namespace GALVATRA {
                     // dafangHeight / baohudanHeight, so a baohudanHeight of zero or more than
                     // twice dafangHeight produces no plates.
                     for (int i = 1; i < Convert.ToInt32(dafangHeight / baohudanHeight); i++) {
-                        Solid3d guandaofenliu1 = new Solid3d();
-                        guandaofenliu1 = guandaofenliu.Clone() as Solid3d;
+                        Solid3d guandaofenliu1 = guandaofenliu.Clone() as Solid3d;
                         double lv = baohudanHeight * i;
                         double jiaodu = lv * cankaoHeight * Math.PI / (180 * dafangHeight);
                         // The radius is the middle of the outer tube band, halfway across

@@ -48,8 +48,7 @@ namespace GALVATRA
 						double Dn = SupportSettingsForm.NominalDiameter;
 						int ez_number = SupportSettingsForm.intEzNumber;
 						// A count of zero is taken as a cancelled dialog.
-						bool flag = SupportSettingsForm.intEzNumber == 0;
-						if (flag)
+						if (SupportSettingsForm.intEzNumber == 0)
 						{
 							return ObjectId.Null;
 						}
@@ -77,8 +76,7 @@ namespace GALVATRA
 							// every dimension at 0, and the solids built from them will then fail
 							// or be empty. hbj is set only for the third table at sizes 4 and up,
 							// which is where the two-hole base plate applies.
-							bool flag2 = es_type == ResourceStrings.StringTable.GetString(15642);
-							if (flag2)
+							if (es_type == ResourceStrings.StringTable.GetString(15642))
 							{
 								switch (es_number)
 								{
@@ -215,8 +213,7 @@ namespace GALVATRA
 									break;
 								}
 							}
-							bool flag3 = es_type == ResourceStrings.StringTable.GetString(15648);
-							if (flag3)
+							if (es_type == ResourceStrings.StringTable.GetString(15648))
 							{
 								switch (es_number)
 								{
@@ -353,8 +350,7 @@ namespace GALVATRA
 									break;
 								}
 							}
-							bool flag4 = es_type == ResourceStrings.StringTable.GetString(15654);
-							if (flag4)
+							if (es_type == ResourceStrings.StringTable.GetString(15654))
 							{
 								switch (es_number)
 								{
@@ -508,8 +504,7 @@ namespace GALVATRA
 							// radii, so it is a cylinder. It is moved down by b so that it passes
 							// through the whole base plate thickness b.
 							jcJs.CreateFrustum(3.0 * b, 0.5 * h3, 0.5 * h3, 0.5 * h3);
-							bool flag5 = es_type == ResourceStrings.StringTable.GetString(15660) && es_number > 3;
-							if (flag5)
+							if (es_type == ResourceStrings.StringTable.GetString(15660) && es_number > 3)
 							{
 								// The two-hole layout puts holes at y = +hbj/2 and y = -hbj/2. The
 								// clone starts at +hbj/2 and is moved by -hbj.
@@ -544,8 +539,7 @@ namespace GALVATRA
 								ribCoordinates[j] = -0.5 * d;
 							}
 							ribCoordinates[0] = 0.5 * H;
-							bool flag6 = es_type == ResourceStrings.StringTable.GetString(15666);
-							if (flag6)
+							if (es_type == ResourceStrings.StringTable.GetString(15666))
 							{
 								ribCoordinates[2] = 0.5 * b + l2;
 							}
@@ -565,9 +559,8 @@ namespace GALVATRA
 							{
 								lj_Points.Add(new Point3d(ribCoordinates[i - 1], ribCoordinates[i], ribCoordinates[i + 1]));
 							}
-							foreach (object obj in lj_Points)
+							foreach (Point3d Pt in lj_Points)
 							{
-								Point3d Pt = (Point3d)obj;
 								PolylineVertex3d Pol3dVet = new PolylineVertex3d(Pt);
 								lj.AppendVertex(Pol3dVet);
 								acTrans.AddNewlyCreatedDBObject(Pol3dVet, true);
@@ -577,8 +570,7 @@ namespace GALVATRA
 							// The polyline exists only as a boundary for the region, so it is
 							// erased once the region is built. Only the first region is used, and
 							// this relies on the five points forming one closed profile.
-							DBObjectCollection lj_Dbs2 = new DBObjectCollection();
-							lj_Dbs2 = (DBObjectCollection)Region.CreateFromCurves(lj_Dbs);
+							DBObjectCollection lj_Dbs2 = Region.CreateFromCurves(lj_Dbs);
 							lj.Erase();
 							Region regGBlj = lj_Dbs2[0] as Region;
 							Solid3d jcGBlj = new Solid3d();
@@ -611,7 +603,7 @@ namespace GALVATRA
 							// the shell is about b2. With b2 = 125 and Dn = 1000,
 							// 90*125/(pi/2*1000) is about 7.16 degrees, which is 0.125 rad, and
 							// the full arc of Dn/2 times 0.25 rad is 125.
-							bhj1 = -90.0 * b2 / (1.5707963267948966 * Dn) * 3.141592653589793 / 180.0;
+							bhj1 = -90.0 * b2 / (Math.PI / 2.0 * Dn) * Math.PI / 180.0;
 							bhj2 = -bhj1;
 							// Counter-clockwise from -bhj1... to bhj1 about the Z axis gives a pad
 							// symmetric about the XZ plane. The inner arc is t smaller, so the
@@ -630,8 +622,7 @@ namespace GALVATRA
 							lj_Dbs3.Add(linedown);
 							lj_Dbs3.Add(Arc1);
 							lj_Dbs3.Add(Arc2);
-							DBObjectCollection lj_Dbs4 = new DBObjectCollection();
-							lj_Dbs4 = (DBObjectCollection)Region.CreateFromCurves(lj_Dbs3);
+							DBObjectCollection lj_Dbs4 = Region.CreateFromCurves(lj_Dbs3);
 							Region regGBhj = lj_Dbs4[0] as Region;
 							Solid3d jcGBhj = new Solid3d();
 							jcGBhj.SetDatabaseDefaults();
@@ -649,43 +640,30 @@ namespace GALVATRA
 							// sizes 4 and 5 get it only when the type matches resource 15672. The
 							// table rows that leave h4 at 0 would otherwise produce a zero-height
 							// box.
-							bool flag7 = es_number > 5 || (es_number > 3 && es_type == ResourceStrings.StringTable.GetString(15672));
-							if (flag7)
+							if (es_number > 5 || (es_number > 3 && es_type == ResourceStrings.StringTable.GetString(15672)))
 							{
 								jcbhj.SetDatabaseDefaults();
 								jcbhj.CreateBox(l2, D, h4);
 								jcbhj.TransformBy(Matrix3d.Displacement(new Point3d(0.5 * H - h2 + 0.5 * l2, 0.0, h - 0.5 * b + 0.5 * h4) - Point3d.Origin));
 								acBlkTblRec.AppendEntity(jcbhj);
 								acTrans.AddNewlyCreatedDBObject(jcbhj, true);
-								Entity[] jcbhj2s = new Entity[ez_number];
 								// Element 0 is taken as the original, which is already in the
 								// block, so only indices 1 and up are appended. The full circle
 								// 2*pi is split into ez_number equal steps.
-								jcbhj2s = CopyEntitiesAlongArray(jcbhj, acBlkTblRec.Origin, ez_number, 6.283185307179586);
-								int k = 1;
-								while (k < ez_number)
+								Entity[] jcbhj2s = CopyEntitiesAlongArray(jcbhj, acBlkTblRec.Origin, ez_number, 2.0 * Math.PI);
+								for (int k = 1; k < ez_number; k++)
 								{
 									acBlkTblRec.AppendEntity(jcbhj2s[k]);
 									acTrans.AddNewlyCreatedDBObject(jcbhj2s[k], true);
-									checked
-									{
-										k++;
-									}
 								}
 							}
-							// These arrays are replaced by the returned copies right away. Each
-							// set is rotated about the same origin, so all the parts of one
+							// Each set is rotated about the same origin, so all the parts of one
 							// support stay together.
-							Entity[] jcBigs = new Entity[ez_number];
-							Entity[] jcGBljs = new Entity[ez_number];
-							Entity[] jcGBlj2s = new Entity[ez_number];
-							Entity[] jcGBhjs = new Entity[ez_number];
-							jcBigs = CopyEntitiesAlongArray(jcBig, acBlkTblRec.Origin, ez_number, 6.283185307179586);
-							jcGBljs = CopyEntitiesAlongArray(jcGBlj, acBlkTblRec.Origin, ez_number, 6.283185307179586);
-							jcGBlj2s = CopyEntitiesAlongArray(jcGBlj2, acBlkTblRec.Origin, ez_number, 6.283185307179586);
-							jcGBhjs = CopyEntitiesAlongArray(jcGBhj, acBlkTblRec.Origin, ez_number, 6.283185307179586);
-							int m = 1;
-							while (m < ez_number)
+							Entity[] jcBigs = CopyEntitiesAlongArray(jcBig, acBlkTblRec.Origin, ez_number, 2.0 * Math.PI);
+							Entity[] jcGBljs = CopyEntitiesAlongArray(jcGBlj, acBlkTblRec.Origin, ez_number, 2.0 * Math.PI);
+							Entity[] jcGBlj2s = CopyEntitiesAlongArray(jcGBlj2, acBlkTblRec.Origin, ez_number, 2.0 * Math.PI);
+							Entity[] jcGBhjs = CopyEntitiesAlongArray(jcGBhj, acBlkTblRec.Origin, ez_number, 2.0 * Math.PI);
+							for (int m = 1; m < ez_number; m++)
 							{
 								acBlkTblRec.AppendEntity(jcBigs[m]);
 								acBlkTblRec.AppendEntity(jcGBljs[m]);
@@ -695,10 +673,6 @@ namespace GALVATRA
 								acTrans.AddNewlyCreatedDBObject(jcGBlj2s[m], true);
 								acBlkTblRec.AppendEntity(jcGBhjs[m]);
 								acTrans.AddNewlyCreatedDBObject(jcGBhjs[m], true);
-								checked
-								{
-									m++;
-								}
 							}
 							acTrans.Commit();
 						}

@@ -49,7 +49,7 @@ namespace GALVATRA
             {
                 try
                 {
-                    SaveSettings((string)this.SaveFileDialog.FileName);
+                    SaveSettings(this.SaveFileDialog.FileName);
                 }
                 catch (Exception)
                 {
@@ -68,7 +68,7 @@ namespace GALVATRA
             {
                 return;
             }
-            filename = (string)this.LoadFileDialog.FileName;
+            filename = this.LoadFileDialog.FileName;
             // Any read or parse failure shows the message and keeps the form open.
             try
             {
@@ -87,7 +87,7 @@ namespace GALVATRA
                 try
                 {
                     // Writes to the file chosen in the same dialog that Save uses.
-                    AppendParameterElements((string)this.SaveFileDialog.FileName);
+                    AppendParameterElements(this.SaveFileDialog.FileName);
                 }
                 catch (Exception)
                 {

@@ -86,13 +86,13 @@ namespace coordinatesUtil
             //获取autocad当前文档
             Document doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;//文档对象
 
-            Editor ed = (Editor)doc.Editor;//编辑器对象
+            Editor ed = doc.Editor;//编辑器对象
 
-            Database db = (Database)doc.Database;//数据库对象
+            Database db = doc.Database;//数据库对象
             // 启动事务
             try
             {
-                using (Transaction acTrans = (Transaction)db.TransactionManager.StartTransaction())
+                using (Transaction acTrans = db.TransactionManager.StartTransaction())
                 {
                     //获取坐标系表
                     UcsTable ut = (acTrans.GetObject(db.UcsTableId, OpenMode.ForRead) as UcsTable);
@@ -158,13 +158,13 @@ namespace coordinatesUtil
             //获取autocad当前文档
             Document doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;//文档对象
 
-            Editor ed = (Editor)doc.Editor;//编辑器对象
+            Editor ed = doc.Editor;//编辑器对象
 
-            Database db = (Database)doc.Database;//数据库对象
+            Database db = doc.Database;//数据库对象
             // 启动事务
             try
             {
-                using (Transaction acTrans = (Transaction)db.TransactionManager.StartTransaction())
+                using (Transaction acTrans = db.TransactionManager.StartTransaction())
                 {
                     //获取坐标系表
                     UcsTable ut = (acTrans.GetObject(db.UcsTableId, OpenMode.ForRead) as UcsTable);
@@ -377,7 +377,7 @@ namespace coordinatesUtil
         {
             Document doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;//文档对象
 
-            Editor ed = (Editor)doc.Editor;//编辑器对象
+            Editor ed = doc.Editor;//编辑器对象
 
 
             Point3dCollection point3ds = new Point3dCollection();
